@@ -1,0 +1,55 @@
+using System;
+
+namespace OWL
+{
+    public class PathHelper
+    {
+        /// <summary>
+        /// Splits a command line at the first ".exe". For rundll32 the target DLL becomes the path,
+        /// e.g. rundll32.exe "C:\x\a.dll",Run gives path C:\x\a.dll and arguments ,Run.
+        /// </summary>
+        public static void GetPathAndArguments(string path, out string newPath, out string arguments)
+        {
+            newPath = "";
+            arguments = "";
+            if (string.IsNullOrEmpty(path) == false)
+            {
+                // Only the outer quotes and spaces are removed, so a quoted path followed by
+                // arguments keeps a quote inside the arguments until trimmed below.
+                string tpath = path.Trim(new char[] { '"' });
+                tpath = tpath.Trim(new char[] { ' ' });
+                int in1 = tpath.IndexOf(".exe", StringComparison.InvariantCultureIgnoreCase);
+                if (in1 > -1 &&
+                    in1 + 4 != tpath.Length)
+                {
+                    newPath = tpath.Substring(0, in1 + 4);
+                    arguments = tpath.Substring(in1 + 4);
+                    arguments = arguments.Trim(new char[] { '"' });
+                    arguments = arguments.Trim(new char[] { ' ' });
+                    if (newPath.EndsWith("rundll32.exe", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        string argumentPath = arguments.Trim(new char[] { '"' });
+                        argumentPath = argumentPath.Trim(new char[] { ' ' });
+                        int in2 = argumentPath.IndexOf(".dll", StringComparison.InvariantCultureIgnoreCase);
+                        if (in2 > -1 && in2 + 4 != argumentPath.Length)
+                        {
+                            newPath = argumentPath.Substring(0, in2 + 4);
+                            arguments = argumentPath.Substring(in2 + 4);
+                            arguments = arguments.Trim(new char[] { '"' });
+                            arguments = arguments.Trim(new char[] { ' ' });
+                        }
+                        else
+                        {
+                            newPath = argumentPath;
+                        }
+
+                    }
+                }
+                else
+                {
+                    newPath = tpath;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,84 @@
+namespace WinOpta.GUI.Categories.Services
+{
+	partial class WinOptaServicesControl
+	{
+    /// <summary> 
+    /// Erforderliche Designervariable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary> 
+    /// Verwendete Ressourcen bereinigen.
+    /// </summary>
+    /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Vom Komponenten-Designer generierter Code
+
+    /// <summary> 
+    /// Erforderliche Methode für die Designerunterstützung. 
+    /// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+    /// </summary>
+    private void InitializeComponent()
+    {
+		this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
+		this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
+		((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
+		((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
+		this.SuspendLayout();
+		// 
+		// layoutControl1
+		// 
+		this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.layoutControl1.Location = new System.Drawing.Point(0, 0);
+		this.layoutControl1.Name = "layoutControl1";
+		this.layoutControl1.Root = this.layoutControlGroup1;
+		this.layoutControl1.Size = new System.Drawing.Size(690, 400);
+		this.layoutControl1.TabIndex = 1;
+		this.layoutControl1.Text = "layoutControl1";
+		// 
+		// layoutControlGroup1
+		// 
+		this.layoutControlGroup1.CaptionImagePadding = new DevExpress.XtraLayout.Utils.Padding(0);
+		this.layoutControlGroup1.CaptionImageVisible = false;
+		this.layoutControlGroup1.CustomizationFormText = "Root";
+		this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.False;
+		this.layoutControlGroup1.GroupBordersVisible = false;
+		this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
+		this.layoutControlGroup1.Name = "Root";
+		this.layoutControlGroup1.Padding = new DevExpress.XtraLayout.Utils.Padding(8, 0, 4, 4);
+		this.layoutControlGroup1.Size = new System.Drawing.Size(690, 400);
+		this.layoutControlGroup1.Spacing = new DevExpress.XtraLayout.Utils.Padding(0);
+		this.layoutControlGroup1.Text = "Root";
+		this.layoutControlGroup1.TextVisible = false;
+		// 
+		// WinOptaServicesControl
+		// 
+		this.Appearance.BackColor = System.Drawing.Color.Transparent;
+		this.Appearance.Font = new System.Drawing.Font("Segoe UI", 8.25F);
+		this.Appearance.Options.UseBackColor = true;
+		this.Appearance.Options.UseFont = true;
+		this.Controls.Add(this.layoutControl1);
+		this.DoubleBuffered = true;
+		this.Name = "WinOptaServicesControl";
+		this.Size = new System.Drawing.Size(690, 400);
+		((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
+		((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).EndInit();
+		this.ResumeLayout(false);
+
+    }
+
+    #endregion
+
+		private DevExpress.XtraLayout.LayoutControl layoutControl1;
+		private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
+
+	}
+}
