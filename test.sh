@@ -10,7 +10,7 @@ export HOME=$TMP/home MONO_REGISTRY_PATH=$TMP/registry MONO_IOMAP=all
 unset XDG_DATA_HOME XDG_CONFIG_HOME
 mkdir -p "$HOME" "$MONO_REGISTRY_PATH"
 set +e
-xvfb-run -a mono "$RUNNER" tests/bin/WinOpta.Tests.dll -noshadow -xml "$TMP/results.xml" "$@"
+xvfb-run -a mono "$RUNNER" bin/WinOpta.Tests.dll -noshadow -xml "$TMP/results.xml" "$@"
 rc=$?
 python3 - "$TMP/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
