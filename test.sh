@@ -4,13 +4,12 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build tests/WinOpta.Tests.csproj -nologo -v q -clp:ErrorsOnly
-RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 TMP=$(mktemp -d)
 export HOME=$TMP/home MONO_REGISTRY_PATH=$TMP/registry MONO_IOMAP=all
 unset XDG_DATA_HOME XDG_CONFIG_HOME
 mkdir -p "$HOME" "$MONO_REGISTRY_PATH"
 set +e
-xvfb-run -a mono "$RUNNER" bin/WinOpta.Tests.dll -noshadow -xml "$TMP/results.xml" "$@"
+xvfb-run -a mono bin/xunit.console.exe bin/WinOpta.Tests.dll -noshadow -xml "$TMP/results.xml" "$@"
 rc=$?
 python3 - "$TMP/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

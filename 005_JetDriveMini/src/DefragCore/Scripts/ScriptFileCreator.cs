@@ -90,6 +90,8 @@ namespace DefragCore.Scripts
             string dirSystem = Environment.GetFolderPath(Environment.SpecialFolder.System);
             string dirWindows = Path.Combine(dirSystem, "..");
             string dirProgramFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            // Mono has no Program Files folder; Windows' own path stands in for it.
+            if (dirProgramFiles.Length == 0) dirProgramFiles = @"c:\Program Files";
             string userRoaming = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string userLocalAppdata = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             string dirAppData = Path.Combine(userRoaming, @"..\Application Data");

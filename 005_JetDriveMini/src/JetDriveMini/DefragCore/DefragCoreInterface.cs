@@ -281,8 +281,9 @@ namespace JetDriveMini.DefragCore
                     var di = new DriveInfo(t);
                     if (di.DriveType == DriveType.Fixed && IsDriveOk(di))
                     {
-                        // Drops the trailing backslash, so "C:\" becomes "C:".
-                        var volume = di.Name.Substring(0, di.Name.Length - 1);
+                        // Drops the trailing backslash, so "C:\" becomes "C:"; a volume without a
+                        // drive letter, such as "/", keeps its name.
+                        var volume = di.Name.EndsWith(":\\") ? di.Name.Substring(0, di.Name.Length - 1) : di.Name;
                         var volInfo = new VolumeInfoForIdentification(volume, di.TotalSize, di.DriveFormat);
 
                         // Writes and deletes a probe file, which leaves out read-only drives; any

@@ -34,7 +34,7 @@ namespace JetDriveMini.DefragCore.DllHandling
 		[DllImport("defrag.dll")]
 		public static extern Int32 MydPause(IntPtr ContextStruct, UInt64 untiltime);
 		[DllImport("defrag.dll")]
-		public static extern void MydReplaceMacros(IntPtr ContextStruct, [MarshalAs(UnmanagedType.LPTStr)] string Input, [MarshalAs(UnmanagedType.LPTStr)] string Output, Int32 OutputLength);
+		public static extern void MydReplaceMacros(IntPtr ContextStruct, [MarshalAs(UnmanagedType.LPTStr)] string Input, [MarshalAs(UnmanagedType.LPTStr)] System.Text.StringBuilder Output, Int32 OutputLength);
 		[DllImport("defrag.dll")]
 		public static extern IntPtr MydGetDiskmapArray(IntPtr ContextStruct, UInt64 MinLcn, UInt64 MaxLcn);
 		[DllImport("defrag.dll")]
@@ -431,9 +431,9 @@ namespace JetDriveMini.DefragCore.DllHandling
 				// The buffer is the input length plus 50 characters, and its length is passed to
 				// the engine as the room available. Any exception yields an empty string, which
 				// the parsers then fail on and skip.
-				var tmp = new string(' ', input.Length + 50);
-				MydReplaceMacros(_ptr, input, tmp, tmp.Length);
-				return tmp.Trim();
+				var tmp = new System.Text.StringBuilder(input.Length + 50);
+				MydReplaceMacros(_ptr, input, tmp, tmp.Capacity);
+				return tmp.ToString().Trim();
 			}
 			catch (Exception ex)
 			{
