@@ -14,6 +14,14 @@ namespace AbSettingsKeeper.Managers
 	public enum ManagerType { File, Registry }
 }
 
+namespace AbSettingsKeeper.Implementations
+{
+	// Config.cs imports this namespace but uses nothing from it.
+	internal static class NamespaceHolder
+	{
+	}
+}
+
 namespace AbSettingsKeeper
 {
 	public class SettingEntry
