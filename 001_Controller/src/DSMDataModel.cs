@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
 using System.Collections.Concurrent;
-using AbScheduler;
 
 namespace Controller
 {

@@ -5,6 +5,7 @@ using System.Management;
 using System.ServiceProcess;
 using System.Text.RegularExpressions;
 using System.IO;
+using WinOpta.Classes;
 
 namespace Controller
 {

@@ -173,6 +173,9 @@ namespace OWL
             List<RegistryBackupKey> backupKeys = new List<RegistryBackupKey>();
             try
             {
+                // Read before the key is opened: Mono's registry empties every open handle of a
+                // key when another handle of it (the one Value opens) is closed.
+                string value = Value;
                 RegistryKey key = GetRegistryKeyFromString(RegistryKey);
                 if (key != null)
                 {
@@ -182,7 +185,7 @@ namespace OWL
                     {
                         // The backup record is built before any deletion because Value reads the
                         // live registry. Read afterwards, it would return an empty string.
-                        RegistryBackupKey backup = new RegistryBackupKey(RegistryKey, RegistryValue, Value, Type.ToString());
+                        RegistryBackupKey backup = new RegistryBackupKey(RegistryKey, RegistryValue, value, Type.ToString());
                         backupKeys.Add(backup);
                         if (!simulation)
                         {
@@ -215,14 +218,14 @@ namespace OWL
                     {
                         if (!string.IsNullOrEmpty(RegistryValue))
                         {
-                            RegistryBackupKey backup = new RegistryBackupKey(RegistryKey, RegistryValue, Value, Type.ToString());
+                            RegistryBackupKey backup = new RegistryBackupKey(RegistryKey, RegistryValue, value, Type.ToString());
                             backupKeys.Add(backup);
                             if (!simulation) key.DeleteValue(RegistryValue);
                             key.Close();
                         }
                         else
                         {
-                            RegistryBackupKey backup = new RegistryBackupKey(RegistryKey, RegistryValue, Value, Type.ToString());
+                            RegistryBackupKey backup = new RegistryBackupKey(RegistryKey, RegistryValue, value, Type.ToString());
                             backupKeys.Add(backup);
                             if (!simulation) key.DeleteValue("");
                             key.Close();

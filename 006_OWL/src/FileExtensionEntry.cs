@@ -582,7 +582,7 @@ namespace OWL
                 }
                 if (applicationEntries.Count > 0)
                 {
-                    OpenWithListBackupItem backupItem = new OpenWithListBackupItem(_name,app.Name,WinOpta.Classes.Base.OperationDone.Deleted);
+                    OpenWithListBackupItem backupItem = new OpenWithListBackupItem(_name,app.Name,WinOpta.Classes.Base.OperationDone.DELETED);
                     List<RegistryBackupKey> backupKeys = new List<RegistryBackupKey>();
                     foreach (ApplicationEntry appl in applicationEntries)
                     {
@@ -619,7 +619,7 @@ namespace OWL
             }            
             if (applicationEntries.Count > 0)
             {
-                OpenWithListBackupItem backupItem = new OpenWithListBackupItem(_name, "", WinOpta.Classes.Base.OperationDone.Deleted);
+                OpenWithListBackupItem backupItem = new OpenWithListBackupItem(_name, "", WinOpta.Classes.Base.OperationDone.DELETED);
                 List<RegistryBackupKey> backupKeys = new List<RegistryBackupKey>();
                 foreach (ApplicationEntry appl in applicationEntries)
                 {

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using WinOpta.Classes;
-using AbSettingsKeeper.Implementations;
 
 namespace WinOpta.Classes
 {
@@ -22,12 +21,56 @@ namespace WinOpta.Classes
 
         public const string ConfigName = "WinOpta.net.config";
 
+        /// <summary>
+        /// The per-user folder of the program's data files (settings, backups, wizard answers),
+        /// ending with a separator.
+        /// </summary>
+        static public string pathToAppFolder = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "WinOpta") + System.IO.Path.DirectorySeparatorChar;
+
+        static public string ConfigFileName = pathToAppFolder + ConfigName;
+
+        /// <summary>
+        /// The power-mode program list.
+        /// </summary>
+        static public string PowerModeFileName = pathToAppFolder + "PowerMode.xml";
+
         #endregion
 
         #region public members
 
         [XmlElement("IsFirstStart")]
         public bool IsFirstStart = true;
+
+        /// <summary>
+        /// The one server address the rating, comment and purchase addresses are built from. It is
+        /// empty by default, and then every one of those addresses is empty too.
+        /// </summary>
+        [XmlElement("ServerAddress")]
+        public string ServerAddress = "";
+
+        /// <summary>
+        /// The name the autostart entry is registered under.
+        /// </summary>
+        public string ApplicationName
+        {
+            get { return "WinOpta"; }
+        }
+
+        public string BuyNow
+        {
+            get { return Url("buy"); }
+        }
+
+        public string BuyNowLite
+        {
+            get { return Url("buy/lite"); }
+        }
+
+        /// <summary>
+        /// Whether restoring a backup first backs up the values it replaces.
+        /// </summary>
+        [XmlElement("BackupAtResore")]
+        public bool BackupAtResore = true;
 
         #endregion
 
@@ -62,6 +105,47 @@ namespace WinOpta.Classes
         public bool MinimizeClosing = true;
 
         #endregion
+
+        #endregion
+
+        #region Server addresses
+
+        static public string UrlForServiceRating()
+        {
+            return Item.Url("services/rating");
+        }
+
+        static public string UrlForServiceRate(string serviceName)
+        {
+            return Item.Url("services/rate?name=" + System.Uri.EscapeDataString(serviceName));
+        }
+
+        static public string UrlForServiceShowUserComments(string serviceName)
+        {
+            return Item.Url("services/comments?name=" + System.Uri.EscapeDataString(serviceName));
+        }
+
+        static public string UrlForAutostartRating()
+        {
+            return Item.Url("autostart/rating");
+        }
+
+        static public string UrlForAutostartRate(string name)
+        {
+            return Item.Url("autostart/rate?name=" + System.Uri.EscapeDataString(name));
+        }
+
+        static public string UrlForAutostartShowUserComments(string name)
+        {
+            return Item.Url("autostart/comments?name=" + System.Uri.EscapeDataString(name));
+        }
+
+        string Url(string path)
+        {
+            if (string.IsNullOrEmpty(ServerAddress))
+                return string.Empty;
+            return ServerAddress.TrimEnd('/') + "/" + path;
+        }
 
         #endregion
 

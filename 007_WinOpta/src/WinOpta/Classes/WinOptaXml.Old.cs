@@ -139,6 +139,14 @@ namespace WinOpta.Classes
         }
 
         /// <summary>
+        /// The same as Serialize(obj, fileName), with the file name first.
+        /// </summary>
+        public static bool Serialize(string fileName, object obj)
+        {
+            return Serialize(obj, fileName);
+        }
+
+        /// <summary>
         /// Writes the XML as a single password-protected zip entry named after the file without its
         /// extension.
         /// </summary>

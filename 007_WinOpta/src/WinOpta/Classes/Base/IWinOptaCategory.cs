@@ -11,7 +11,7 @@ namespace WinOpta.Classes.Base
     /// <summary>
     /// Kind of change reported for a category item, including an undo of an earlier one.
     /// </summary>
-    public enum OperationDone { ACTIVATED, DEACTIVATED, CHANGED, UNDO }
+    public enum OperationDone { ACTIVATED, DEACTIVATED, CHANGED, UNDO, DELETED, CLEANED }
 
     /// <summary>
     /// A category is also its own backup provider, since it inherits IWinOptaBackup.

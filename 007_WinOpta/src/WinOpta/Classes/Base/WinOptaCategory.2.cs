@@ -3,7 +3,6 @@ using System.Management;
 using System.Windows.Forms;
 using WinOpta.Classes.Backup;
 using Microsoft.Win32;
-using WinOpta.Classes.Categories.TaskScheduler;
 using WinOpta.Classes.Categories.IgnoreLogic;
 
 namespace WinOpta.Classes.Base

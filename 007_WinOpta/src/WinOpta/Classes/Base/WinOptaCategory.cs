@@ -8,73 +8,6 @@ using WinOpta.Classes.Backup;
 namespace WinOpta.Classes.Base
 {
     /// <summary>
-    /// Category interface.
-    /// </summary>
-    public interface IWinOptaCategory : IWinOptaBackup
-    {
-        /// <summary>
-        /// Reference to collection of items
-        /// </summary>
-        WinOptaCategoryItemsBase Items
-        {
-            get;
-        }
-
-        /// <summary>
-        /// Reference to collection of warnings
-        /// </summary>
-        WinOptaCategoryItemsBase Warnings
-        { 
-            get; 
-        }
-
-        WinOptaIgnoreList IgnoreList 
-        { 
-            get;
-            set;
-        }
-
-
-
-        /// <summary>
-        /// Start update items collection.
-        /// </summary>
-        void StartUpdate();
-
-        /// <summary>
-        /// Stop item updating
-        /// </summary>
-        void StopUpdate();
-
-        /// <summary>
-        /// Start update items rating.
-        /// </summary>
-        void StartUpdateRating(string uri);
-
-        /// <summary>
-        /// Stop items rating updating
-        /// </summary>
-        void StopUpdateRating(bool wait);
-
-        /// <summary>
-        /// Apply all recommendations and return operations status.
-        /// If one or more operations failed result of this method - false.
-        /// </summary>
-        /// <returns>return true if and operation errors doesn't exist. 
-        /// If one or more operations failed result of this method - false.</returns>
-        bool ApplyRecommendations();
-
-        bool OperationSucceeded 
-        { 
-            get;
-        }
-
-        
-        void ClearRecommendations();
-    };
-
-
-    /// <summary>
     /// This is base category class.
     /// </summary>
     /// <typeparam name="T">type of items collection of this category</typeparam>
@@ -483,6 +416,17 @@ namespace WinOpta.Classes.Base
                 return;
 
             BackupItem(this, new WinOptaBackupEventArgs(item));
+        }
+
+        /// <summary>
+        /// Notifies subscribers that the given items must be backed up together.
+        /// </summary>
+        public void Backup(List<WinOptaCategoryItem> items)
+        {
+            if (BackupItem == null)
+                return;
+
+            BackupItem(this, new WinOptaBackupEventArgs(items));
         }
 
         public abstract Type BackupItemType

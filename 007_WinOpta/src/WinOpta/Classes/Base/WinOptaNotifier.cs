@@ -203,7 +203,7 @@ namespace WinOpta.Classes.Base
         public void SetRecommendations(WinOptaCategoryItemCollection items)
         {
             foreach (IWinOptaCategory category in m_Categories)
-                category.Items.ItemsState |= (int)ItemsState.SettingRecommendations;
+                category.Items.ItemsState |= WinOptaCategoryItemsBase.ItemsStateEnum.SettingRecommendations;
 
             try
             {
@@ -245,7 +245,7 @@ namespace WinOpta.Classes.Base
             finally
             {
                 foreach (IWinOptaCategory category in m_Categories)
-                    category.Items.ItemsState &= ~((int)ItemsState.SettingRecommendations);
+                    category.Items.ItemsState &= ~WinOptaCategoryItemsBase.ItemsStateEnum.SettingRecommendations;
 
                 WinOptaLogic.OptimizeMemory();
             }

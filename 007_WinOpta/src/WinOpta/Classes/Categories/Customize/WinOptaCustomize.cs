@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using WinOpta.Classes;
 using WinOpta.Classes.Base;
 using System.Management;
-using WinOpta.Classes.RegistryHandling;
-using WinOpta.Classes.Services;
-using WinOpta.Classes.Import;
 
 namespace WinOpta.Classes.Categories.Customize
 {

@@ -284,6 +284,14 @@ namespace WinOpta.Classes.Categories.OpenWithList
         {
         }
 
+        /// <summary>
+        /// Restores a backup item the same way as Apply.
+        /// </summary>
+        public override void Restore(WinOptaCategoryItem item)
+        {
+            Apply(item);
+        }
+
         public override Type BackupItemType
         {
             get { return typeof(OpenWithListBackupItem); }

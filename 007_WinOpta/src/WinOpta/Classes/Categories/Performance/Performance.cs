@@ -6,6 +6,6 @@ namespace WinOpta.Classes.Categories.Performance
     /// <summary>
     /// Separate from the Operation enum in WinOpta.Classes.Base, despite having the same members.
     /// </summary>
-    public enum Operation { create, change }
+    public enum Operation { create, change, MODIFY }
     public delegate void Changed();
 }

@@ -89,6 +89,14 @@ namespace WinOpta.Classes.Categories.Performance
         }
 
         /// <summary>
+        /// Restores a backup item the same way as Apply.
+        /// </summary>
+        public override void Restore(WinOpta.Classes.Base.WinOptaCategoryItem item)
+        {
+            Apply(item);
+        }
+
+        /// <summary>
         /// Creates the performance item list.
         /// </summary>
         private void createPerformanceItemList()

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using Microsoft.Win32;
+using WinOpta.Classes.Base;
+using WinOpta.Classes.Categories.Customize;
+using Xunit;
+
+namespace WinOpta.Tests
+{
+	public class CustomizeTests
+	{
+		private const string Mouse = @"Control Panel\Mouse", Desktop = @"Control Panel\Desktop";
+
+		internal static WinOptaCustomize UpdatedCustomize()
+		{
+			var customize = new WinOptaCustomize();
+			customize.StartUpdate();
+			customize.StopUpdate();
+			return customize;
+		}
+
+		[Fact]
+		public void QueuedChangeIsWrittenWithABackupThatRestoresTheOldValue()
+		{
+			Registry.CurrentUser.CreateSubKey(Mouse).SetValue("SwapMouseButtons", "0");
+			WinOptaCustomize customize = UpdatedCustomize();
+			List<WinOptaCategoryItem> backups = null;
+			customize.BackupItem += (s, e) => { backups = e.items; return true; };
+			CustomizeItem item = customize.Items.MouseButtonSettings.Find(i => i.Name == "SwapMouseButtons");
+
+			Assert.False(customize.addChangeToList(item, 1, 0));
+			Assert.True(customize.applyChanges());
+
+			Assert.Equal("1", Registry.CurrentUser.OpenSubKey(Mouse).GetValue("SwapMouseButtons"));
+			Assert.True(item.activated());
+			Assert.NotNull(customize.Apply(Assert.Single(backups)));
+			Assert.Equal("0", Registry.CurrentUser.OpenSubKey(Mouse).GetValue("SwapMouseButtons"));
+		}
+
+		[Fact]
+		public void ChangeEditedBackToItsOldValueIsDropped()
+		{
+			WinOptaCustomize customize = UpdatedCustomize();
+			CustomizeItem item = customize.Items.MouseButtonSettings.Find(i => i.Name == "DoubleClickSpeed");
+
+			Assert.False(customize.addChangeToList(item, "300", "500"));
+			Assert.True(customize.addChangeToList(item, "500", "300"));
+		}
+
+		[Fact]
+		public void PreferencesMaskBitIsSetAndClearedWithoutTouchingTheOthers()
+		{
+			Registry.CurrentUser.CreateSubKey(Desktop).SetValue("UserPreferencesMask", new byte[] { 0x80, 0x00 }, RegistryValueKind.Binary);
+			CustomizeItem item = UpdatedCustomize().Items.MouseButtonSettings.Find(i => i.Name == "DragWithoutHolding");
+
+			item.change(null);
+			Assert.Equal(new byte[] { 0x80, 0x80 }, Registry.CurrentUser.OpenSubKey(Desktop).GetValue("UserPreferencesMask"));
+			Assert.True(item.activated());
+
+			item.change(null);
+			Assert.Equal(new byte[] { 0x80, 0x00 }, Registry.CurrentUser.OpenSubKey(Desktop).GetValue("UserPreferencesMask"));
+		}
+	}
+}

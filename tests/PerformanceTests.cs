@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using Microsoft.Win32;
+using WinOpta.Classes;
+using WinOpta.Classes.Base;
+using WinOpta.Classes.Categories.Performance;
+using Xunit;
+
+namespace WinOpta.Tests
+{
+	public class PerformanceTests
+	{
+		internal const string NetworkSearching = "WinOpta.Performance.Network.SearchingDisabled";
+		private const string Advanced = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced";
+
+		/// <summary>Seeds the keys of one boot and one network item and builds the items.</summary>
+		internal static WinOptaPerformance UpdatedPerformance()
+		{
+			WinOptaLogic.Language = new AbFlexTrans.AbFlexTrans().GetStandardLanguage();
+			Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop").Close();
+			Registry.CurrentUser.CreateSubKey(Advanced).Close();
+			var performance = new WinOptaPerformance();
+			performance.StartUpdate();
+			performance.StopUpdate();
+			return performance;
+		}
+
+		internal static SimplePerformanceItem NetworkSearchingRecommendation()
+		{
+			var item = new SimplePerformanceItem { Name = NetworkSearching };
+			item.addRegKeyItem(new RegKeyItem(Registry.CurrentUser, Advanced, "NoNetCrawling", RegistryValueKind.DWord, WinOpta.Classes.Categories.Performance.Operation.create, "/", 1, 1));
+			return item;
+		}
+
+		private static object NoNetCrawling()
+		{
+			return Registry.CurrentUser.OpenSubKey(Advanced).GetValue("NoNetCrawling");
+		}
+
+		[Fact]
+		public void RecommendationIsWrittenAndItsBackupRestoresTheOldValue()
+		{
+			WinOptaPerformance performance = UpdatedPerformance();
+			Registry.CurrentUser.OpenSubKey(Advanced, true).SetValue("NoNetCrawling", 0);
+			List<WinOptaCategoryItem> backups = null;
+			performance.BackupItem += (s, e) => { backups = e.items; return true; };
+			performance.SetRecommendation(NetworkSearchingRecommendation());
+
+			performance.ApplyRecommendations();
+
+			Assert.Equal(1, NoNetCrawling());
+			var backup = Assert.IsType<WinOptaPerformanceBackupItem>(Assert.Single(backups));
+			performance.Apply(backup);
+			Assert.Equal(0, NoNetCrawling());
+		}
+
+		[Fact]
+		public void ItemWhoseKeyIsMissingIsLeftOut()
+		{
+			WinOptaPerformance performance = UpdatedPerformance();
+
+			Assert.NotNull(performance.Items.GetItemByName(NetworkSearching));
+			Assert.Null(performance.Items.GetItemByName("WinOpta.Performance.Boot.DefragBoot"));
+		}
+
+		[Fact]
+		public void OnePageAppliesOnlyItsOwnItems()
+		{
+			WinOptaPerformance performance = UpdatedPerformance();
+			Registry.CurrentUser.OpenSubKey(Advanced, true).SetValue("NoNetCrawling", 0);
+			performance.SetRecommendation(NetworkSearchingRecommendation());
+
+			Assert.True(performance.ApplyRecommendations(SelectedPage.Boot));
+			Assert.Equal(0, NoNetCrawling());
+			Assert.True(performance.ApplyRecommendations(SelectedPage.Network));
+			Assert.Equal(1, NoNetCrawling());
+		}
+	}
+}
