@@ -152,7 +152,7 @@ namespace WinOpta
             // 
             // pictureBox2
             // 
-            this.pictureBox2.Image = global::WinOpta.Properties.Resources.Obrotia_Logo_Big;
+            this.pictureBox2.Image = global::WinOpta.Properties.Resources.Logo_Big;
             this.pictureBox2.Location = new System.Drawing.Point(595, 20);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(249, 94);

@@ -92,7 +92,7 @@ namespace WinOpta
         private void checkModules()
         {
             // Register Service
-            if (WinOptaTray.LManager.Active_Service)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Service)
             {
                 // Each module row follows the same pattern: localized module name plus the
                 // available or notavailable entry, dark green or dark red text, and the yes or no
@@ -109,7 +109,7 @@ namespace WinOpta
             }
 
             // Register StartUP
-            if (WinOptaTray.LManager.Active_Startup)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Startup)
             {
                 this.label_StartUP.Text = WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.StartUp") + " " + WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.available");
                 this.label_StartUP.ForeColor = Color.DarkGreen;
@@ -123,7 +123,7 @@ namespace WinOpta
             }
 
             // Register Performance
-            if (WinOptaTray.LManager.Active_Performance)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Performance)
             {
                 this.label_Performance.Text = WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.Performance") + " " + WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.available");
                 this.label_Performance.ForeColor = Color.DarkGreen;
@@ -137,7 +137,7 @@ namespace WinOpta
             }
 
             // Register Customization
-            if (WinOptaTray.LManager.Active_Customize)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Customize)
             {
                 this.label_Customize.Text = WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.Customize") + " " + WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.available");
                 this.label_Customize.ForeColor = Color.DarkGreen;
@@ -151,7 +151,7 @@ namespace WinOpta
             }
 
             // Register Powermode
-            if (WinOptaTray.LManager.Active_Powermode)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Powermode)
             {
                 // The PowerNow label and picture reflect the Active_Powermode flag.
                 this.label_PowerNow.Text = WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.PowerNow") + " " + WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.available");
@@ -166,7 +166,7 @@ namespace WinOpta
             }
 
             // Register System
-            if (WinOptaTray.LManager.Active_System)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_System)
             {
                 this.label_System.Text = WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.System") + " " + WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.available");
                 this.label_System.ForeColor = Color.DarkGreen;
@@ -180,7 +180,7 @@ namespace WinOpta
             }
 
             // Register Defrag
-            if (WinOptaTray.LManager.Active_Defrag)
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Defrag)
             {
                 // The Defrag row uses the Harddisk text entry, not a Defrag entry.
                 this.label_Defrag.Text = WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.Harddisk") + " " + WinOptaTray.Language.GetEntry("WinOpta.VersionInfo.available");
@@ -195,7 +195,7 @@ namespace WinOpta
             }
 
             // Disable Button "Buy" if all licences are at place
-            if(WinOptaTray.LManager.Active_Service && 
+            if (WinOptaTray.LManager != null && WinOptaTray.LManager.Active_Service && 
                 WinOptaTray.LManager.Active_Startup && 
                 WinOptaTray.LManager.Active_Performance && 
                 WinOptaTray.LManager.Active_Customize && 

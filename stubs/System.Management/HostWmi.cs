@@ -34,6 +34,7 @@ namespace System.Management
 			{ "Win32_SoundDevice", SoundDevices },
 			{ "Win32_VideoController", VideoControllers },
 			{ "Win32_Printer", Printers },
+			{ "Win32_Process", Processes },
 			// DIMM data needs root (dmidecode), codecs are Windows files, SMART data needs a root ioctl.
 			{ "Win32_PhysicalMemory", () => new List<ManagementObject>() },
 			{ "Win32_CodecFile", () => new List<ManagementObject>() },
@@ -497,6 +498,20 @@ namespace System.Management
 			foreach (Match m in Regex.Matches(Read("/proc/asound/cards") ?? "", @"^\s*\d+ \[.*\]: \S+ - (.*)$", RegexOptions.Multiline))
 				devices.Add(Obj("Name", m.Groups[1].Value.Trim(), "Caption", m.Groups[1].Value.Trim(), "ProductName", m.Groups[1].Value.Trim()));
 			return devices;
+		}
+
+		/// <summary>The running processes under /proc, named by the file name of the program they
+		/// were started with, as Windows names a process by its image file.</summary>
+		private static List<ManagementObject> Processes()
+		{
+			List<ManagementObject> processes = new List<ManagementObject>();
+			foreach (string dir in Directory.GetDirectories("/proc").Where(d => Regex.IsMatch(Path.GetFileName(d), @"^\d+$")))
+			{
+				string name = Path.GetFileName((Read(dir + "/cmdline") ?? "").Split('\0')[0]);
+				if (name.Length > 0)
+					processes.Add(Obj("Name", name, "ProcessId", UInt32.Parse(Path.GetFileName(dir))));
+			}
+			return processes;
 		}
 
 		/// <summary>The DRM cards under /sys/class/drm, named by their kernel driver.</summary>

@@ -52,7 +52,7 @@ namespace WinOpta.Classes
         public WinOptaStartup Startup = new WinOptaStartup();
         public WinOptaServices Services = new WinOptaServices();
         public WinOptaOpenWithList OpenWithList = new WinOptaOpenWithList();
-        public WinOptaSystemInformation SystemInformation = new WinOptaSystemInformation();
+        public WinOptaSystemInformation SystemInformation;
         public WinOptaPowerMode PowerMode = new WinOptaPowerMode();
         public RAMOpta RamOptimizer = new RAMOpta();
         public WinOptaSettingWizard SettingWizard;
@@ -79,6 +79,8 @@ namespace WinOpta.Classes
                 Config.IsLoaded = true;
             }
 
+            // The system information items take their "not available" text from the language.
+            SystemInformation = new WinOptaSystemInformation();
             Notifier = new WinOptaNotifier(Config.pathToAppFolder + "IgnoreList.xml");
             Backup = new WinOptaBackup(Notifier);
             SettingWizard = new WinOptaSettingWizard(Notifier, Config.pathToAppFolder + "WizardAnswers.xml");
@@ -119,6 +121,8 @@ namespace WinOpta.Classes
                 SystemInformation.Update();
                 while (Customize.Updating || Services.Updating || Startup.Updating || Performance.Updating)
                     Thread.Sleep(100);
+                // The categories were read anew, so the wizard's recommendations are set on them again.
+                SettingWizard.SetRecommendations();
                 if (UpdateFinished != null)
                     UpdateFinished(this, EventArgs.Empty);
                 if (updated != null)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using WinOpta.Classes.Categories.Customize;
 using WinOpta.Properties;
-using WinOptaTray;
 
 namespace WinOpta.GUI.Categories.Customize
 {

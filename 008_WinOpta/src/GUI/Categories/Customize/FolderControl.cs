@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WinOpta.Classes.Categories.Customize;
-using WinOptaTray;
 
 namespace WinOpta.GUI.Categories.Customize
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WinOpta.Classes.Categories.Customize;
-using WinOpta.Helper;
 
 namespace WinOpta.GUI.Categories.Customize
 {

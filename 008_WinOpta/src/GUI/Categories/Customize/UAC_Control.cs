@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using WinOpta.Classes.Base;
 using WinOpta.Classes.Categories.Customize;
-using WinOptaTray;
 
 namespace WinOpta.GUI.Categories.Customize
 {

@@ -10,7 +10,6 @@ using JetDriveMini.DefragCore.Controller;
 using JetDriveMini.DefragCore.DataObjectClasses;
 using JetDriveMini.DefragCore.DllHandling;
 using Vista_Api;
-using WinOptaCategoryHandler;
 
 namespace WinOpta.GUI.Categories.Defragment {
     public partial class DefragControllerGuiComponent : UserControl, IDefragmentationController {
@@ -199,8 +198,8 @@ namespace WinOpta.GUI.Categories.Defragment {
                         }
                         // The row's letter is lowercased and compared with the letter plus a
                         // colon. Start stores the letter in lowercase, so a row "C:" matches 'c'
-                        // as "c:".
-                        if (rr.driveLetter.ToLower().Equals(d)) {
+                        // as "c:"; a row without a drive letter, such as "/", matches its name.
+                        if (rr.driveLetter.ToLower().Equals(d) || rr.driveLetter.Equals(driveletter.ToString())) {
                             DefragCoreInterface.SaveDefragmentationTime (rr, DefragCoreInterface.DefaultDefragAlgorithm, m_settingsKeeper);
                         }
                     }

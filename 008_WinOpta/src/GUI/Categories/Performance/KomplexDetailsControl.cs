@@ -8,6 +8,11 @@ using WinOpta.Classes.Categories.Performance;
 
 namespace WinOpta.GUI.Categories.Performance
 {
+    /// <summary>
+    /// Raised by the exit link with the tab page and section to return to.
+    /// </summary>
+    public delegate void ExitClick(DevExpress.XtraTab.XtraTabPage recourceTabPage, string recourceTabPageSection);
+
     public class KomplexDetailsControl : XtraUserControl
     {
         private ExitClick cl;

@@ -6,6 +6,11 @@ using System.Windows.Forms;
 
 namespace WinOpta.GUI.Categories.Performance
 {
+    /// <summary>
+    /// Raised by the "change behaviour" link with the item the panel shows.
+    /// </summary>
+    public delegate void Change(KomplexPerformanceItem item);
+
     public partial class KomplexPerformanceControl : DevExpress.XtraEditors.XtraUserControl
     {
         bool status;

@@ -86,7 +86,7 @@ namespace WinOpta.GUI.Categories.Performance
     /// languageChanged event keep references to this form. Removing a newly created delegate works
     /// because delegates compare by target and method.
     /// </summary>
-    public void Unlink()
+    protected override void Unlink()
     {
       m_Performance.Items.ItemAdded -= new WinOptaCategoryItemsEventHandler(Items_ItemAdded);
       m_Performance.Items.ItemRemoved -= new WinOptaCategoryItemsEventHandler(Items_ItemRemoved);

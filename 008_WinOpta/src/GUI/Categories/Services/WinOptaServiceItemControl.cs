@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using WinOpta.Classes.Categories.Registry;
 using WinOpta.Classes.Categories.Services;
 using System.Threading;
 using System.ServiceProcess;

@@ -4,6 +4,11 @@ using WinOpta.Classes.Base;
 
 namespace WinOpta.GUI.Categories.Services
 {
+	/// <summary>
+	/// Raised when ShowItems has finished laying out the filtered list.
+	/// </summary>
+	public delegate void ShowItemChanged();
+
 	public partial class WinOptaServicesControl : DevExpress.XtraEditors.XtraUserControl
 	{
 		#region Attributes

@@ -152,7 +152,7 @@ namespace WinOpta.GUI.Categories.Services
         /// </summary>
         private void UpdateButtonsAccordingToItemsState()
         {
-            int state = this.m_Services.Items.ItemsState; 
+            int state = (int)this.m_Services.Items.ItemsState; 
 
             bool enableButtons = (state == 0 || state == 2 );
             this.btnPerformRecommendedChanges.Enabled = this.m_Services.Items.RecommendedChanges > 0 && enableButtons && !itemShowing;

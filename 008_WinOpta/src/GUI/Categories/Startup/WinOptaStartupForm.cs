@@ -73,7 +73,7 @@ namespace WinOpta.GUI.Categories.Startup {
         /// Unlink must mirror every subscription made in Link, including the tray language event.
         /// Otherwise the items and the tray keep a reference to this form and keep calling into it.
         /// </summary>
-        public void Unlink() {
+        protected override void Unlink() {
             m_Startup.Items.ItemAdded -= new WinOptaCategoryItemsEventHandler(Items_ItemAdded);
             m_Startup.Items.ItemRemoved -= new WinOptaCategoryItemsEventHandler(Items_ItemRemoved);
             m_Startup.Items.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(Items_ItemChanged);
@@ -557,10 +557,10 @@ namespace WinOpta.GUI.Categories.Startup {
             // Applying is offered only when at least one change is recommended and the items are
             // Applicatable or UnknownYet. Any other state keeps the button disabled even with
             // pending recommendations.
-            this.btnPerformRecommendedChanges.Enabled = m_Startup.Items.RecommendedChanges > 0 && (state == WinOptaCategoryItemsBase.ItemsStateType.Applicatable || state == WinOptaCategoryItemsBase.ItemsStateType.UnknownYet);
+            this.btnPerformRecommendedChanges.Enabled = m_Startup.Items.RecommendedChanges > 0 && (state == WinOptaCategoryItemsBase.ItemsStateEnum.Normal || state == WinOptaCategoryItemsBase.ItemsStateEnum.UpdatingRating);
             // Adding entries is blocked only while the items are Updating, so it stays available
             // in every other state.
-            this.btnNew.Enabled = state != WinOptaCategoryItemsBase.ItemsStateType.Updating;
+            this.btnNew.Enabled = state != WinOptaCategoryItemsBase.ItemsStateEnum.Updating;
 
             // Every button refresh also hides the loading indicator, which ends the "working"
             // display shown by applyRecommendation.

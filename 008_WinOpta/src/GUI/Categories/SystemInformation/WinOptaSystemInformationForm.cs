@@ -1,8 +1,6 @@
 using System;
 using System.ServiceProcess;
 using System.Windows.Forms;
-using WinOpta.Base;
-using WinOpta.Classes.AutoSolve;
 using WinOpta.Properties;
 
 namespace WinOpta.GUI.Categories.SystemInformation
