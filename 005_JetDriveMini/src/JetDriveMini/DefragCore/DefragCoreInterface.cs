@@ -330,7 +330,8 @@ namespace JetDriveMini.DefragCore
 
         private static bool IsValidDrive(VolumeInfoForIdentification identDrive)
         {
-            var tempPath = identDrive.driveLetter + "\\" + "WinOptaTestFile";
+            // A volume without a drive letter ends with its separator already ("/").
+            var tempPath = identDrive.driveLetter.TrimEnd('/') + "\\" + "WinOptaTestFile";
             try
             {
                 if (File.Exists(tempPath))
