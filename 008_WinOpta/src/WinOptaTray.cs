@@ -532,7 +532,8 @@ namespace WinOpta {
         /// InitializeLogic so that an early update is not missed.
         /// </summary>
         protected override void OnLoad(EventArgs e) {
-            Hide();
+            // Hide() here is undone by the Show that raised OnLoad, so it runs once that is done.
+            BeginInvoke(new MethodInvoker(Hide));
             
             m_Logic.updated += new WinOpta.Classes.Updated(m_Logic_updated);
             m_Logic.InitializeLogic(Application.StartupPath, Language);

@@ -161,6 +161,8 @@ namespace WinOpta.Classes
             }
 
             WinOptaLogic.Config = Item;
+            // On a first start the tray saves before the logic has made the folder.
+            System.IO.Directory.CreateDirectory(pathToAppFolder);
             WinOptaXml.Serialize(path, Item);
         }
     }
