@@ -53,7 +53,7 @@ namespace WinOpta {
             m_Logic = logic;
             m_Tray = tray;
 
-            Size = new Size(920, 600);
+            Size = new Size(940, 640);
             StartPosition = FormStartPosition.CenterScreen;
             m_Buttons.Dock = DockStyle.Left;
             m_Buttons.Width = 200;
@@ -138,6 +138,7 @@ namespace WinOpta {
             Button b = new Button();
             b.Tag = key;
             b.Width = 180;
+            b.Margin = new Padding(3, 1, 3, 1);
             b.Click += click;
             m_Buttons.Controls.Add(b);
         }

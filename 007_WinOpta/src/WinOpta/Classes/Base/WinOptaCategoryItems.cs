@@ -150,11 +150,14 @@ namespace WinOpta.Classes.Base
     }
 
     /// <summary>
-    /// Item list of one item type. Enumeration runs over a copy taken under SyncRoot.
+    /// Item list of one item type. Enumeration runs over a copy. The list guards itself with a lock
+    /// of its own, so that a caller holding SyncRoot while items raise events (which a screen handles
+    /// on its UI thread by enumerating the list) does not wait on itself.
     /// </summary>
     public class WinOptaCategoryItems<T> : WinOptaCategoryItemsBase, IEnumerable<T> where T : WinOptaCategoryItem
     {
         private List<T> m_List = new List<T>();
+        private readonly object m_ListLock = new object();
 
         public WinOptaCategoryItems()
         {
@@ -175,7 +178,7 @@ namespace WinOpta.Classes.Base
 
         public void Add(T item)
         {
-            lock (SyncRoot)
+            lock (m_ListLock)
             {
                 m_List.Add(item);
             }
@@ -185,7 +188,7 @@ namespace WinOpta.Classes.Base
         public bool Remove(T item)
         {
             bool removed;
-            lock (SyncRoot)
+            lock (m_ListLock)
             {
                 removed = m_List.Remove(item);
             }
@@ -200,7 +203,7 @@ namespace WinOpta.Classes.Base
         /// </summary>
         public void Clear()
         {
-            lock (SyncRoot)
+            lock (m_ListLock)
             {
                 foreach (T item in m_List)
                     Unhook(item);
@@ -212,7 +215,7 @@ namespace WinOpta.Classes.Base
 
         public new IEnumerator<T> GetEnumerator()
         {
-            lock (SyncRoot)
+            lock (m_ListLock)
             {
                 return new List<T>(m_List).GetEnumerator();
             }
