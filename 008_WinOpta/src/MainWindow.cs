@@ -253,10 +253,28 @@ namespace WinOpta {
             }
         }
 
+        /// <summary>
+        /// The PowerNow! program list, and a button that adds a program to it: the list control
+        /// shows the added item, and the list is saved.
+        /// </summary>
         private void PowerMode_Click(object sender, EventArgs e) {
             WinOptaPowerModeControl c = new WinOptaPowerModeControl();
             c.Link(m_Logic.PowerMode);
             ShowContent(c, null);
+            Button add = new Button();
+            add.Text = WinOptaTray.Language.GetEntry("WinOpta.PowerMode.Add");
+            add.Dock = DockStyle.Bottom;
+            add.Click += new EventHandler(PowerModeAdd_Click);
+            c.Controls.Add(add);
+        }
+
+        private void PowerModeAdd_Click(object sender, EventArgs e) {
+            using (OpenFileDialog dialog = new OpenFileDialog()) {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                m_Logic.PowerMode.Items.Add(new Classes.Categories.PowerMode.WinOptaPowerModeItem { FileName = dialog.FileName });
+            }
+            m_Logic.PowerMode.Save(Config.PowerModeFileName);
         }
 
         /// <summary>
