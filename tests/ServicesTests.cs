@@ -7,10 +7,12 @@ using WinOpta.Classes.Categories.Services;
 using Xunit;
 using Mode = WinOpta.Classes.Categories.Services.WinOptaServiceItem.StartMode;
 
+// The tests share one registry, and Mono's registry is not safe to enumerate while another thread
+// adds keys under the same key, so they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WinOpta.Tests
 {
-	/// <summary>Runs apart from the other class that seeds services: Mono's registry is not safe to
-	/// enumerate while another thread adds keys under the same key.</summary>
 	[Collection("Services")]
 	public class ServicesTests
 	{
