@@ -49,6 +49,9 @@ namespace System.ServiceProcess
 		public static ServiceController[] GetServices()
 		{
 			List<ServiceController> services = new List<ServiceController>();
+			// Mono's registry can fail to open a listed key while another thread opens and closes
+			// the same keys, so the stand-in reads the services one thread at a time.
+			lock (States)
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServicesKey))
 			{
 				if (key == null)
@@ -129,6 +132,7 @@ namespace System.ServiceProcess
 		/// <summary>A value of the service's key; a service with no key is not installed.</summary>
 		private object Value(string name)
 		{
+			lock (States)
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServicesKey + @"\" + m_Name))
 			{
 				if (key == null)
