@@ -22,12 +22,20 @@ namespace DevExpress.XtraEditors
 	{
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+		/// <summary>The library draws with the designer's fonts (Appearance.Font), so it does not
+		/// rescale the layout to the system font: a set changes nothing.</summary>
+		public new AutoScaleMode AutoScaleMode { get { return base.AutoScaleMode; } set { } }
 	}
 
 	public class XtraUserControl : UserControl
 	{
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+		/// <summary>The library draws with the designer's fonts (Appearance.Font), so it does not
+		/// rescale the layout to the system font: a set changes nothing.</summary>
+		public new AutoScaleMode AutoScaleMode { get { return base.AutoScaleMode; } set { } }
 	}
 
 	public class XtraScrollableControl : ScrollableControl
