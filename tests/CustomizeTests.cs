@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Microsoft.Win32;
+using WinOpta.Classes;
+using WinOpta.Classes.Backup;
 using WinOpta.Classes.Base;
 using WinOpta.Classes.Categories.Customize;
 using Xunit;
@@ -57,6 +61,29 @@ namespace WinOpta.Tests
 			Assert.True(item.activated());
 
 			item.change(null);
+			Assert.Equal(new byte[] { 0x80, 0x00 }, Registry.CurrentUser.OpenSubKey(Desktop).GetValue("UserPreferencesMask"));
+		}
+
+		[Fact]
+		public void TwoMaskChangesOfOneApplyBothLandAndTheirSavedBackupRestoresTheMask()
+		{
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+			using (RegistryKey desktop = Registry.CurrentUser.CreateSubKey(Desktop))
+				desktop.SetValue("UserPreferencesMask", new byte[] { 0x80, 0x00 }, RegistryValueKind.Binary);
+			var notifier = new WinOptaNotifier(Path.Combine(folder, "ignore.xml"));
+			WinOptaCustomize customize = UpdatedCustomize();
+			notifier.Add(customize);
+			new WinOptaBackup(notifier).Load(folder);
+			foreach (string name in new[] { "ToolTipAnimation", "ToolTipFade" })
+				customize.addChangeToList(customize.Items.TooltipSettings.Find(i => i.Name == name), true, false);
+
+			Assert.True(customize.applyChanges());
+			Assert.Equal(new byte[] { 0x80, 0x18 }, Registry.CurrentUser.OpenSubKey(Desktop).GetValue("UserPreferencesMask"));
+
+			var reloaded = new WinOptaBackup(notifier);
+			reloaded.Load(folder);
+			foreach (WinOptaBackupItem backup in reloaded.Items)
+				backup.Restore();
 			Assert.Equal(new byte[] { 0x80, 0x00 }, Registry.CurrentUser.OpenSubKey(Desktop).GetValue("UserPreferencesMask"));
 		}
 	}

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Controller;
+using Microsoft.Win32;
 using WinOpta.Classes;
 using WinOpta.Classes.Base;
 using WinOpta.Classes.Categories.SystemInformation;
@@ -39,6 +40,17 @@ namespace WinOpta.Tests
 		public void WindowsVersionReportsTheBitnessOfThisMachine()
 		{
 			Assert.Contains(Environment.Is64BitOperatingSystem ? ", x64bit," : ", x32bit,", WindowsVersionInfo.VersionString);
+		}
+
+		[Fact]
+		public void WindowsVersionOfTheHostRegistryNamesWindows7()
+		{
+			Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion").SetValue("CurrentVersion", "6.1");
+
+			typeof(WindowsVersionInfo).TypeInitializer.Invoke(null, null);
+
+			Assert.Equal(WindowsVersion.Win7, WindowsVersionInfo.Version);
+			Assert.StartsWith("Windows 7, ", WindowsVersionInfo.VersionString);
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Management;
 using System.Runtime.InteropServices;
+using Microsoft.Win32;
 
 
 namespace WinOpta.Classes.Base
@@ -15,7 +16,8 @@ namespace WinOpta.Classes.Base
 
         /// <summary>
         /// Resolved once per process from Environment.OSVersion, so every reader sees the same
-        /// values.
+        /// values. On a Unix host the Windows NT version comes from the host registry's
+        /// CurrentVersion value.
         /// </summary>
         static WindowsVersionInfo()
         {
@@ -23,6 +25,12 @@ namespace WinOpta.Classes.Base
             Version = WindowsVersion.unknownVersion;
 
             OperatingSystem os = Environment.OSVersion;
+            if (os.Platform == PlatformID.Unix)
+            {
+                object current = RegistryEdit.getActualValue(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows NT\CurrentVersion", "CurrentVersion");
+                if (current != null)
+                    os = new OperatingSystem(PlatformID.Win32NT, new Version(current + ".0.0"));
+            }
 
 
             // Only the listed versions get a name. Any other version, including major 6 with minor

@@ -242,14 +242,14 @@ namespace WinOpta.GUI.Categories.Customize
             {
                 if (checkEdit_WindowsKey.Checked == true)
                 {
-                    // The check box maps to 1 when checked and 0 when unchecked, with the opposite
+                    // A ticked box activates the keys: NoWinKeys 0, unticked 1, with the opposite
                     // value as the old one. These are the only calls here that pass the fourth
                     // argument.
-                    base.OnChange(noWinKeys, 0, 1, true);
+                    base.OnChange(noWinKeys, 1, 0, true);
                 }
                 else
                 {
-                    base.OnChange(noWinKeys, 1, 0, true);
+                    base.OnChange(noWinKeys, 0, 1, true);
                 }
             }
         }

@@ -16,8 +16,8 @@ namespace WinOpta.Classes.Categories.Customize
             : base()
         {
             mask = new UserPreferencesMask();
-            // The mask is read once at construction, so later reads see that snapshot plus this
-            // item's own writes.
+            // The mask is read at construction and again before each change, so a change keeps
+            // the bits other items wrote since.
             mask.readPreferencesMask();
 		}
 
@@ -79,6 +79,7 @@ namespace WinOpta.Classes.Categories.Customize
 		public override WinOptaCustomizeBackupItem change (object value)
 		{
             this.m_OperationSucceeded = false; 
+            mask.readPreferencesMask();
 			WinOptaCustomizeBackupItem backupItem = createBackupItem () ;
             
 			if (mask.getValue (position))

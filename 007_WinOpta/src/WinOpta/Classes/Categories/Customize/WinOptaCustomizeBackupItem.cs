@@ -82,11 +82,23 @@ namespace WinOpta.Classes.Categories.Customize
 			foreach (WinOptaCustomizeBackupKey key in keys)
 			{
 				WinOptaCustomizeBackupKey backupKey = (WinOptaCustomizeBackupKey) key.Clone () ;
-				// Every key is restored through the registry path. Nothing here checks
-				// PreferencesMask on the key.
-				RegKeyItemCustomize regKeyItem = new RegKeyItemCustomize (key.Root, key.Path, key.Valuename, key.Type, key.OldValue, null) ;
-				backupKey.OldValue = regKeyItem.getValue () ;
-				bool retVal = regKeyItem.change (key.OldValue) ;
+				bool retVal ;
+				// A key without a root is a bit of the UserPreferencesMask (MaskCustomizeItem);
+				// every other key is restored through its registry path.
+				if (key.Root == null)
+				{
+					UserPreferencesMask mask = new UserPreferencesMask () ;
+					mask.readPreferencesMask () ;
+					backupKey.OldValue = mask.getValue (key.PreferencesMaskPos) ;
+					mask.setValue (key.PreferencesMaskPos, Convert.ToBoolean (key.OldValue)) ;
+					retVal = mask.writePreferencesMask () ;
+				}
+				else
+				{
+					RegKeyItemCustomize regKeyItem = new RegKeyItemCustomize (key.Root, key.Path, key.Valuename, key.Type, key.OldValue, null) ;
+					backupKey.OldValue = regKeyItem.getValue () ;
+					retVal = regKeyItem.change (key.OldValue) ;
+				}
 				if (!retVal)
 				{
 					m_OperationSucceeded = false;
