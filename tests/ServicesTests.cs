@@ -126,5 +126,21 @@ namespace WinOpta.Tests
 			Assert.Equal(2, Value(name, "Start"));
 			Assert.True(item.IsRunning);
 		}
+
+		[Fact]
+		public void UpdateRatingSetsTheRatingsOfTheListedServicesFromTheList()
+		{
+			string rated = NewService(3), unlisted = NewService(3);
+			WinOptaServices services = UpdatedServices();
+			string list = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(list, rated + "\t67\nno service\t10\n");
+
+			services.StartUpdateRating(new Uri(list).AbsoluteUri);
+			while (services.UpdatingRating)
+				System.Threading.Thread.Sleep(10);
+
+			Assert.Equal(67, services.Items.ServiceByName(rated).UserRating);
+			Assert.Equal((int)WinOptaUserRatingValue.NotLoaded, services.Items.ServiceByName(unlisted).UserRating);
+		}
 	}
 }

@@ -65,19 +65,27 @@ namespace WinOpta.Classes
         }
 
         /// <summary>
-        /// Loads the settings, the backups and the power-mode list and links the categories to the
-        /// notifier, then raises InitializationFinished from a worker thread.
+        /// Loads the settings. The tray makes the logic before its save on a first start or a new
+        /// version, so that save writes the saved settings, not the defaults.
         /// </summary>
-        public void InitializeLogic(string startupPath, LanguageInfo language)
+        public WinOptaLogic()
         {
-            Language = language;
-            Directory.CreateDirectory(Config.pathToAppFolder);
             Config loaded = WinOptaXml.Deserialize(typeof(Config), WinOptaXml.PathToBinFile(ConfigFile)) as Config;
             if (loaded != null)
             {
                 Config.Item = Config = loaded;
                 Config.IsLoaded = true;
             }
+        }
+
+        /// <summary>
+        /// Loads the backups and the power-mode list and links the categories to the notifier, then
+        /// raises InitializationFinished from a worker thread.
+        /// </summary>
+        public void InitializeLogic(string startupPath, LanguageInfo language)
+        {
+            Language = language;
+            Directory.CreateDirectory(Config.pathToAppFolder);
 
             // The system information items take their "not available" text from the language.
             SystemInformation = new WinOptaSystemInformation();

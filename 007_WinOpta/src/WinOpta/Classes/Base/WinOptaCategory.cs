@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Threading;
 using System.Reflection;
 using System.Collections.Generic;
@@ -117,6 +118,50 @@ namespace WinOpta.Classes.Base
         /// </summary>
         protected virtual Boolean UpdateRating(String uri,ManualResetEvent exitEvent)
         {
+            return true;
+        }
+
+        /// <summary>
+        /// Reads the rating list at uri, a line a name, a tab and its rating (0 to 100, see
+        /// WinOptaUserRatingValue), and sets the rating of each item whose name, as nameOf gives
+        /// it, is listed (names compare case-insensitively, as on Windows); other items keep theirs.
+        /// An empty uri reads nothing. Stops when exitEvent is set; false when the list cannot be
+        /// read.
+        /// </summary>
+        protected Boolean LoadRatings(String uri, ManualResetEvent exitEvent, Func<WinOptaCategoryItem, String> nameOf)
+        {
+            if (String.IsNullOrEmpty(uri))
+                return true;
+
+            Dictionary<String, int> ratings = new Dictionary<String, int>(StringComparer.OrdinalIgnoreCase);
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Encoding = System.Text.Encoding.UTF8;
+                    foreach (String line in client.DownloadString(uri).Split('\n'))
+                    {
+                        String[] fields = line.TrimEnd('\r').Split('\t');
+                        int rating;
+                        if (fields.Length == 2 && int.TryParse(fields[1], out rating))
+                            ratings[fields[0]] = rating;
+                    }
+                }
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+
+            foreach (WinOptaCategoryItem item in m_Items)
+            {
+                if (exitEvent.WaitOne(0, false))
+                    break;
+
+                int rating;
+                if (ratings.TryGetValue(nameOf(item), out rating))
+                    item.UserRating = rating;
+            }
             return true;
         }
 

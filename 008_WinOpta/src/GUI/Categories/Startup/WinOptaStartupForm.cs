@@ -116,6 +116,12 @@ namespace WinOpta.GUI.Categories.Startup {
             m_Startup.Items.ItemsStateChanged += new WinOptaItemsStateEventHandler(Items_ItemsStateChanged);
 
             WinOptaTray.languageChanged += new LanguageChanged(setLanguage);
+
+            // A window shown before it was linked starts its rating fetch here, as the services
+            // window does; OnVisibleChanged found no category then.
+            if (this.Visible && !m_Startup.UpdatingRating) {
+                m_Startup.StartUpdateRating(Config.UrlForAutostartRating());
+            }
         }
 
         protected override void OnVisibleChanged(EventArgs e) {

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using WinOpta.Classes.Base;
 
 namespace WinOpta.Classes.Categories.Services
@@ -7,13 +8,19 @@ namespace WinOpta.Classes.Categories.Services
     /// The services category. Update reads the services from the service controller. A
     /// recommendation is a service item holding the recommended run state and start mode; a backup
     /// is a service item holding the state before a change, and applying it brings the service back
-    /// to that state. Ratings use the base category's rating thread.
+    /// to that state. Ratings use the base category's rating thread; the list names services by
+    /// service name.
     /// </summary>
     public class WinOptaServices : WinOptaCategory<WinOptaServiceItems>
     {
         protected override bool Update()
         {
             return Items.Update();
+        }
+
+        protected override bool UpdateRating(string uri, ManualResetEvent exitEvent)
+        {
+            return LoadRatings(uri, exitEvent, item => ((WinOptaServiceItem)item).ServiceName);
         }
 
         public override Type BackupItemType

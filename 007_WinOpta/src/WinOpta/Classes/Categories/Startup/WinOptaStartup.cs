@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using WinOpta.Classes.Base;
 
 namespace WinOpta.Classes.Categories.Startup
@@ -6,13 +7,18 @@ namespace WinOpta.Classes.Categories.Startup
     /// <summary>
     /// The startup programs category over WinOptaStartupItems. A recommendation is a startup item
     /// holding the recommended autostart state; a backup is a startup item holding the state before
-    /// a change. Ratings use the base category's rating thread.
+    /// a change. Ratings use the base category's rating thread; the list names entries by name.
     /// </summary>
     public class WinOptaStartup : WinOptaCategory<WinOptaStartupItems>
     {
         protected override bool Update()
         {
             return Items.Update();
+        }
+
+        protected override bool UpdateRating(string uri, ManualResetEvent exitEvent)
+        {
+            return LoadRatings(uri, exitEvent, item => ((WinOptaStartupItem)item).Name);
         }
 
         /// <summary>
