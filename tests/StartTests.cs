@@ -137,7 +137,7 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
-		public void InitializeLogicLoadsTheSavedConfigAndRaisesInitializationFinished()
+		public void NewLogicLoadsTheSavedConfigAndInitializeLogicRaisesInitializationFinished()
 		{
 			Config.Item.MinimizeToTray = false;
 			Config.Save(WinOptaXml.PathToBinFile(WinOptaLogic.ConfigFile));
