@@ -54,6 +54,17 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void ChosenTimeIsWrittenToItsValueEvenWhenTheValueIsMissing()
+		{
+			Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop").DeleteValue("LowLevelHooksTimeout", false);
+			var item = (KomplexPerformanceItem)UpdatedPerformance().Items.GetItemByName("WinOpta.Performance.System.CloseNoResponsing");
+
+			item.Change(1);
+
+			Assert.Equal(5000, Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop").GetValue("LowLevelHooksTimeout"));
+		}
+
+		[Fact]
 		public void ItemWhoseKeyIsMissingIsLeftOut()
 		{
 			WinOptaPerformance performance = UpdatedPerformance();

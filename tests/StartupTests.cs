@@ -26,6 +26,11 @@ namespace WinOpta.Tests
 			const string shellFolders = @"Software\Microsoft\Windows\CurrentVersion\Explorer\User Shell Folders";
 			Registry.CurrentUser.CreateSubKey(shellFolders).SetValue("Startup", Folder);
 			Registry.LocalMachine.CreateSubKey(shellFolders).SetValue("Common Startup", NewFolder());
+			return Read();
+		}
+
+		private static WinOptaStartup Read()
+		{
 			var startup = new WinOptaStartup();
 			startup.StartUpdate();
 			startup.StopUpdate();
@@ -56,6 +61,20 @@ namespace WinOpta.Tests
 			Assert.True(Entry(startup, value).Autostart);
 			Assert.Equal("\"/opt/app.exe\" -min", Entry(startup, lnk).CmdLine);
 			Assert.False(Entry(startup, lnk).IsRegistry);
+		}
+
+		[Fact]
+		public void EntryMovedIntoTheHostsUserStartupFolderIsAShortcutThere()
+		{
+			string seed = Path.GetTempFileName();
+			File.WriteAllLines(seed, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../stubs/registry-seed/host-registry.txt")).Where(l => l.Contains("User Shell Folders")));
+			Stubs.HostRegistrySeed.Load(seed);
+			string name = NewRunValue();
+
+			Assert.True(Entry(Read(), name).ChangeLocation(Autorun.UserAutorun));
+
+			Assert.Equal(Autorun.UserAutorun, Entry(Read(), name).Type);
+			Assert.True(File.Exists(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".config/Microsoft/Windows/Start Menu/Programs/Startup", name + ".lnk")));
 		}
 
 		[Fact]

@@ -198,6 +198,7 @@ namespace DevExpress.XtraEditors
 				{
 					RadioButton button = new RadioButton();
 					button.AutoCheck = false;
+					button.AutoSize = true;
 					button.Tag = i;
 					button.Click += Button_Click;
 					Controls.Add(button);
@@ -229,7 +230,8 @@ namespace DevExpress.XtraEditors
 		}
 
 		/// <summary>Items fill a grid row by row: as many rows as fit the height (at least one),
-		/// and as many columns as the items then need.</summary>
+		/// and as many columns as the items then need. Each column is as wide as its widest text
+		/// needs, and the width left over is shared out evenly.</summary>
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
@@ -242,11 +244,26 @@ namespace DevExpress.XtraEditors
 			int rows = Math.Max(1, Math.Min(count, area.Height / (Font.Height + 6)));
 			int columns = (count + rows - 1) / rows;
 			rows = (count + columns - 1) / columns;
-			int width = area.Width / columns;
+			int[] left = new int[columns + 1];
+			for (int i = 0; i < count; i++)
+			{
+				left[i % columns + 1] = Math.Max(left[i % columns + 1], Controls[i].GetPreferredSize(Size.Empty).Width);
+			}
+			int spare = area.Width;
+			foreach (int width in left)
+			{
+				spare -= width;
+			}
+			spare = Math.Max(0, spare) / columns;
+			for (int c = 0; c < columns; c++)
+			{
+				left[c + 1] += left[c] + spare;
+			}
 			int height = area.Height / rows;
 			for (int i = 0; i < count; i++)
 			{
-				Controls[i].SetBounds(area.X + i % columns * width, area.Y + i / columns * height, width, height);
+				int c = i % columns;
+				Controls[i].SetBounds(area.X + left[c], area.Y + i / columns * height, left[c + 1] - left[c], height);
 			}
 		}
 	}

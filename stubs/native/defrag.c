@@ -94,7 +94,7 @@ int MydRunCommandline(void *c, const char *cmd)
 		snprintf(root, sizeof root, "%s", env);
 	pthread_mutex_lock(&ctx.lock);
 	ctx.running = 1;
-	ctx.stop = ctx.pause = 0;
+	ctx.stop = 0;
 	ctx.analysed = ctx.done = ctx.zone = 0;
 	ctx.deadline = deadline;
 	pthread_mutex_unlock(&ctx.lock);

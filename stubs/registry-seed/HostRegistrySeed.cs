@@ -8,7 +8,8 @@ namespace Stubs
 {
 	public static class HostRegistrySeed
 	{
-		/// <summary>Creates each key and sets each value of the file; existing values are overwritten.</summary>
+		/// <summary>Creates each key and sets each value of the file, and the folder a folder value names;
+		/// existing values are overwritten.</summary>
 		public static void Load(string seedFile)
 		{
 			foreach (string line in File.ReadAllLines(seedFile))
@@ -29,6 +30,11 @@ namespace Stubs
 						key.SetValue(f[1], f[3], RegistryValueKind.String);
 					else if (f[2] == "dword")
 						key.SetValue(f[1], unchecked((int)uint.Parse(f[3])), RegistryValueKind.DWord);
+					else if (f[2] == "folder")
+					{
+						key.SetValue(f[1], f[3], RegistryValueKind.ExpandString);
+						Directory.CreateDirectory(Environment.ExpandEnvironmentVariables(f[3]));
+					}
 					else if (f[2] == "binary")
 					{
 						byte[] data = new byte[f[3].Length / 2];

@@ -82,6 +82,8 @@ namespace JetDriveMini.DefragCore.DllHandling
 		/// <param name="defragStrategy">the defragmentation strategy stored in the statistics created</param>
 		public static void Defragment(string scriptName, DefragStatisticsCreated statisticsCreatedCallback, DefragStrategies defragStrategy)
 		{
+			// Cleared before the waits, so a Pause sent while they run holds this run.
+			_pausedSwitch = false;
 			// Any failure here is only logged so the new run still goes ahead, and the 5-second
 			// wait in finally always happens.
 			try

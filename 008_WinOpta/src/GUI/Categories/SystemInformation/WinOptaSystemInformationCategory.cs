@@ -6,7 +6,7 @@ namespace WinOpta.GUI.Categories.SystemInformation
 {
     /// <summary>
     /// A titled block of system information: one row per entry (translated name, value), then any
-    /// nested lists, each spanning the full width.
+    /// nested lists, each in the value column.
     /// </summary>
     public class WinOptaSystemInformationCategory : UserControl
     {
@@ -70,8 +70,7 @@ namespace WinOpta.GUI.Categories.SystemInformation
 
         public void AddControl(Control control)
         {
-            m_Table.Controls.Add(control, 0, m_Row++);
-            m_Table.SetColumnSpan(control, 2);
+            m_Table.Controls.Add(control, 1, m_Row++);
         }
     }
 }

@@ -104,18 +104,11 @@ namespace WinOpta.Classes.Categories.Performance
                 throw new ArgumentException("ValueName is null");
 
             this.key = regKey;
+            this.valueName = valueName;
             RegistryKey reg = key.OpenSubKey(regPath, false);
             if (reg != null)
             {
                 this.path = regPath;
-                Object temp = reg.GetValue(valueName);
-                // If the subkey exists but the value is missing and the operation is not MODIFY,
-                // valueName is left null. ToString then returns null, and the registry reads run
-                // with a null value name.
-                if (temp != null || op == Operation.MODIFY)
-                {
-                    this.valueName = valueName;
-                }
             }
             else
             {
