@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.ServiceProcess;
+using Microsoft.Win32;
 using WinOpta.Classes.Base;
+using WinOpta.Classes.Categories.Performance;
 using WinOpta.Classes.Categories.Services;
 using WinOpta.Classes.Categories.SettingWizard;
 using Xunit;
@@ -36,6 +38,41 @@ namespace WinOpta.Tests
 			var reloaded = new WinOptaSettingWizard(notifier, file);
 			Assert.Equal(1, reloaded.SelectedPerformance);
 			Assert.Equal(2, File.ReadAllText(file).Split(new[] { "<question " }, StringSplitOptions.None).Length - 1);
+		}
+
+		[Fact]
+		public void PerformanceYesRecommendsTheFastestSettingsWhichApplyingWritesButForAnIgnoredTweak()
+		{
+			WindowsVersion version = WindowsVersionInfo.Version;
+			WindowsVersionInfo.Version = WindowsVersion.Win7;
+			try
+			{
+				const string desktop = @"Control Panel\Desktop", advanced = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced";
+				Registry.CurrentUser.CreateSubKey(desktop).SetValue("LowLevelHooksTimeout", 10000);
+				Registry.CurrentUser.CreateSubKey(desktop).SetValue("MenuShowDelay", "400");
+				Registry.CurrentUser.CreateSubKey(advanced).SetValue("NoNetCrawling", 0);
+				Registry.CurrentUser.CreateSubKey(advanced).SetValue("DesktopLivePreviewHoverTime", 500);
+				var notifier = new WinOptaNotifier(NewFile());
+				WinOptaPerformance performance = PerformanceTests.UpdatedPerformance();
+				notifier.Add(performance);
+				var wizard = new WinOptaSettingWizard(notifier, NewFile());
+				performance.SettingWizard = wizard;
+				performance.Items.GetItemByName("WinOpta.Performance.System.StartMenuDelay").Ignored = true;
+				wizard.Answers[WinOptaSettingWizard.PerformanceQuestion] = WinOptaAnswer.Yes;
+
+				Assert.True(wizard.Save());
+				foreach (SelectedPage page in new[] { SelectedPage.Boot, SelectedPage.Network, SelectedPage.System })
+					Assert.True(performance.ApplyRecommendations(page));
+
+				Func<string, string, object> value = (key, name) => Registry.CurrentUser.OpenSubKey(key).GetValue(name);
+				Assert.Equal(new object[] { 5000, "400", 1, 0 }, new[] { value(desktop, "LowLevelHooksTimeout"), value(desktop, "MenuShowDelay"),
+					value(advanced, "NoNetCrawling"), value(advanced, "DesktopLivePreviewHoverTime") });
+				Assert.Equal(6, ((KomplexPerformanceItem)performance.Items.GetItemByName("WinOpta.Performance.System.AeroPeekDelay")).Entries.Count);
+			}
+			finally
+			{
+				WindowsVersionInfo.Version = version;
+			}
 		}
 
 		[Fact]

@@ -11,8 +11,8 @@ namespace WinOpta.GUI.Categories.SettingWizard {
     /// user want the fastest settings) and one per service the service controller lists (does the
     /// user need it). A row starts at its stored answer; the Performance row, unanswered, at Yes
     /// (the wizard's reading of no answer). Service rows left without an answer are not saved.
-    /// OK saves the answers (Save also hands the service answers to the categories as
-    /// recommendations) and the wizard's version, which the tray compares to show it again.
+    /// OK saves the answers (Save also hands the service and performance answers to the categories
+    /// as recommendations) and the wizard's version, which the tray compares to show it again.
     /// </summary>
     public class WinOptaSettingWizardForm : DevExpress.XtraEditors.XtraForm {
         private WinOptaSettingWizard m_Wizard;

@@ -117,7 +117,10 @@ namespace WinOpta.Classes.Categories.Performance
                             if (temp != null)
                                 temp.Recommendation = keyItem.Recommendation;
                         }
-                        this.entries = kitem.Entries;
+                        // A recommendation without entries (the setting wizard's) keeps the
+                        // item's own choices.
+                        if (kitem.Entries != null)
+                            this.entries = kitem.Entries;
                     }                    
                 }
 

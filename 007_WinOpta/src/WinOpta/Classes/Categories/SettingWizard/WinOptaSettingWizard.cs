@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ServiceProcess;
 using System.Xml;
+using Microsoft.Win32;
 using WinOpta.Classes.Base;
+using WinOpta.Classes.Categories.Performance;
 using WinOpta.Classes.Categories.Services;
 
 namespace WinOpta.Classes.Categories.SettingWizard
@@ -13,8 +15,9 @@ namespace WinOpta.Classes.Categories.SettingWizard
     /// want the fastest settings) gives SelectedPerformance, the entry index the performance items
     /// change to: Yes 0, Maybe 1, No 2 (0 while unanswered). Every other question is named after a
     /// service and asks whether the user needs it; its answer is the recommendation for that service
-    /// (Yes: running, automatic; Maybe: stopped, manual; No: stopped, disabled), which the wizard
-    /// hands to the notifier.
+    /// (Yes: running, automatic; Maybe: stopped, manual; No: stopped, disabled). A Yes to
+    /// "Performance" also recommends the fastest setting of each performance tweak. The wizard hands
+    /// these recommendations to the notifier.
     /// </summary>
     public class WinOptaSettingWizard
     {
@@ -23,6 +26,35 @@ namespace WinOpta.Classes.Categories.SettingWizard
         private readonly WinOptaNotifier m_Notifier;
         private readonly string m_FileName;
         private Dictionary<string, WinOptaAnswer> m_Answers = new Dictionary<string, WinOptaAnswer>();
+
+        /// <summary>
+        /// The fastest setting of each performance tweak, one line a tweak: its item type and name, the
+        /// value it should have, then where the performance category keeps it (root key, path and
+        /// value name of each registry value; the bit of a mask item). A complex tweak takes the entry
+        /// marked recommended, else its shortest wait or, for prefetching, programs and startup.
+        /// </summary>
+        private static readonly object[][] FastestPerformance =
+        {
+            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.Boot.KillFaster", 5000, Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control", "WaitToKillServiceTimeout" },
+            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.System.CloseNoResponsing", 5000, Registry.CurrentUser, @"Control Panel\Desktop", "LowLevelHooksTimeout" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Boot.DefragBoot", "Y", Registry.LocalMachine, @"SOFTWARE\Microsoft\Dfrg\BootOptimizeFunction", "Enable" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Network.SearchingDisabled", 1, Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "NoNetCrawling" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Network.SimultaneousDownloads", 128, Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Internet Settings", "MaxConnectionsPerServer", Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Internet Settings", "MaxConnectionsPer1_0Server" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Network.OrphanShortcuts", 1, Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "LinkResolveIgnoreLinkInfo", Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "LinkResolveIgnoreLinkInfo" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ntfs.AccessTime", 1, Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\FileSystem", "NtfsDisableLastAccessUpdate", Registry.LocalMachine, @"SYSTEM\ControlSet001\Control\FileSystem", "NtfsDisableLastAccessUpdate" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ntfs.NoOrphanShortcutSearch", 1, Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoResolveSearch", Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoResolveTrack", Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoResolveTrack" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ntfs.NameCreation", 1, Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\FileSystem", "NtfsDisable8dot3NameCreation" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ram.SwapDisable", 1, Registry.LocalMachine, @"SYSTEM\ControlSet001\Control\Session Manager\Memory Management", "DisablePagingExecutive", Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\Session Manager\Memory Management", "DisablePagingExecutive" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ram.DLLUnload", 1, Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer", "AlwaysUnloadDLL" },
+            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.Ram.Prefeching", 3, Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\Session Manager\Memory Management\PrefetchParameters", "EnableSuperFetch", Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\Session Manager\Memory Management\PrefetchParameters", "EnablePrefetcher" },
+            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.System.StartMenuDelay", 0, Registry.CurrentUser, @"Control Panel\Desktop", "MenuShowDelay" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.System.EventLogging", 0, Registry.LocalMachine, @"SOFTWARE\Microsoft\WBEM\CIMOM", "EnableEvents", Registry.LocalMachine, @"SOFTWARE\Microsoft\WBEM\CIMOM", "Logging" },
+            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.System.AeroPeekDelay", 0, Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "DesktopLivePreviewHoverTime" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Visual.MinMaxAnimation", 0, Registry.CurrentUser, @"Control Panel\Desktop\WindowMetrics", "MinAnimate" },
+            new object[] { typeof(MaskPerformanceItem), "WinOpta.Performance.Visual.MouseCursorShadow", false, 13 },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Visual.MovingContent", 0, Registry.CurrentUser, @"Control Panel\Desktop", "DragFullWindows" },
+            new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Problems.DisableShortcutArrows", "", Registry.ClassesRoot, @"lnkfile", "IsShortcut" },
+        };
 
         /// <summary>
         /// Reads the answers of an earlier run; a missing or unreadable file gives none.
@@ -77,7 +109,12 @@ namespace WinOpta.Classes.Categories.SettingWizard
                 foreach (KeyValuePair<string, WinOptaAnswer> answer in m_Answers)
                 {
                     if (answer.Key == PerformanceQuestion)
+                    {
+                        if (answer.Value == WinOptaAnswer.Yes)
+                            foreach (object[] tweak in FastestPerformance)
+                                items.Add(PerformanceRecommendation(tweak));
                         continue;
+                    }
 
                     WinOptaServiceItem service = new WinOptaServiceItem();
                     service.ServiceName = answer.Key;
@@ -92,6 +129,32 @@ namespace WinOpta.Classes.Categories.SettingWizard
                 }
                 return items;
             }
+        }
+
+        /// <summary>
+        /// A performance item of one line of FastestPerformance, holding only what the category's
+        /// SetRecommendation reads: the name, and the value on each registry value or the mask bit.
+        /// </summary>
+        private static PerformanceItem PerformanceRecommendation(object[] tweak)
+        {
+            PerformanceItem item = (PerformanceItem)Activator.CreateInstance((Type)tweak[0]);
+            item.Name = (string)tweak[1];
+            if (item is MaskPerformanceItem)
+            {
+                ((MaskPerformanceItem)item).Position = (int)tweak[3];
+                ((MaskPerformanceItem)item).EnabledRecommendation = (bool)tweak[2];
+                return item;
+            }
+
+            // MODIFY takes a key this machine lacks without throwing; the value kind is not read.
+            List<RegKeyItem> keys = new List<RegKeyItem>();
+            for (int i = 3; i < tweak.Length; i += 3)
+                keys.Add(new RegKeyItem((RegistryKey)tweak[i], (string)tweak[i + 1], (string)tweak[i + 2], RegistryValueKind.Unknown, Performance.Operation.MODIFY, null, null, tweak[2]));
+            if (item is SimplePerformanceItem)
+                ((SimplePerformanceItem)item).Items = keys;
+            else
+                ((KomplexPerformanceItem)item).Items = keys;
+            return item;
         }
 
         /// <summary>
