@@ -43,36 +43,25 @@ namespace WinOpta.Tests
 		[Fact]
 		public void PerformanceYesRecommendsTheFastestSettingsWhichApplyingWritesButForAnIgnoredTweak()
 		{
-			WindowsVersion version = WindowsVersionInfo.Version;
-			WindowsVersionInfo.Version = WindowsVersion.Win7;
-			try
-			{
-				const string desktop = @"Control Panel\Desktop", advanced = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced";
-				Registry.CurrentUser.CreateSubKey(desktop).SetValue("LowLevelHooksTimeout", 10000);
-				Registry.CurrentUser.CreateSubKey(desktop).SetValue("MenuShowDelay", "400");
-				Registry.CurrentUser.CreateSubKey(advanced).SetValue("NoNetCrawling", 0);
-				Registry.CurrentUser.CreateSubKey(advanced).SetValue("DesktopLivePreviewHoverTime", 500);
-				var notifier = new WinOptaNotifier(NewFile());
-				WinOptaPerformance performance = PerformanceTests.UpdatedPerformance();
-				notifier.Add(performance);
-				var wizard = new WinOptaSettingWizard(notifier, NewFile());
-				performance.SettingWizard = wizard;
-				performance.Items.GetItemByName("WinOpta.Performance.System.StartMenuDelay").Ignored = true;
-				wizard.Answers[WinOptaSettingWizard.PerformanceQuestion] = WinOptaAnswer.Yes;
+			const string desktop = @"Control Panel\Desktop", advanced = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", internet = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
+			Registry.CurrentUser.CreateSubKey(desktop).SetValue("LowLevelHooksTimeout", 10000);
+			Registry.CurrentUser.CreateSubKey(advanced).SetValue("NoNetCrawling", 0);
+			Registry.CurrentUser.CreateSubKey(internet).SetValue("MaxConnectionsPerServer", 2);
+			var notifier = new WinOptaNotifier(NewFile());
+			WinOptaPerformance performance = PerformanceTests.UpdatedPerformance();
+			notifier.Add(performance);
+			var wizard = new WinOptaSettingWizard(notifier, NewFile());
+			performance.SettingWizard = wizard;
+			performance.Items.GetItemByName("WinOpta.Performance.Network.SearchingDisabled").Ignored = true;
+			wizard.Answers[WinOptaSettingWizard.PerformanceQuestion] = WinOptaAnswer.Yes;
 
-				Assert.True(wizard.Save());
-				foreach (SelectedPage page in new[] { SelectedPage.Boot, SelectedPage.Network, SelectedPage.System })
-					Assert.True(performance.ApplyRecommendations(page));
+			Assert.True(wizard.Save());
+			foreach (SelectedPage page in new[] { SelectedPage.Boot, SelectedPage.Network })
+				Assert.True(performance.ApplyRecommendations(page));
 
-				Func<string, string, object> value = (key, name) => Registry.CurrentUser.OpenSubKey(key).GetValue(name);
-				Assert.Equal(new object[] { 5000, "400", 1, 0 }, new[] { value(desktop, "LowLevelHooksTimeout"), value(desktop, "MenuShowDelay"),
-					value(advanced, "NoNetCrawling"), value(advanced, "DesktopLivePreviewHoverTime") });
-				Assert.Equal(6, ((KomplexPerformanceItem)performance.Items.GetItemByName("WinOpta.Performance.System.AeroPeekDelay")).Entries.Count);
-			}
-			finally
-			{
-				WindowsVersionInfo.Version = version;
-			}
+			Func<string, string, object> value = (key, name) => Registry.CurrentUser.OpenSubKey(key).GetValue(name);
+			Assert.Equal(new object[] { 5000, 0, 128 }, new[] { value(desktop, "LowLevelHooksTimeout"), value(advanced, "NoNetCrawling"), value(internet, "MaxConnectionsPerServer") });
+			Assert.NotEmpty(((KomplexPerformanceItem)performance.Items.GetItemByName("WinOpta.Performance.System.CloseNoResponsing")).Entries);
 		}
 
 		[Fact]

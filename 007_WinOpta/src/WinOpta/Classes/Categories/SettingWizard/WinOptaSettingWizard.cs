@@ -31,7 +31,7 @@ namespace WinOpta.Classes.Categories.SettingWizard
         /// The fastest setting of each performance tweak, one line a tweak: its item type and name, the
         /// value it should have, then where the performance category keeps it (root key, path and
         /// value name of each registry value; the bit of a mask item). A complex tweak takes the entry
-        /// marked recommended, else its shortest wait or, for prefetching, programs and startup.
+        /// marked recommended; one without such an entry has no line.
         /// </summary>
         private static readonly object[][] FastestPerformance =
         {
@@ -46,10 +46,7 @@ namespace WinOpta.Classes.Categories.SettingWizard
             new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ntfs.NameCreation", 1, Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\FileSystem", "NtfsDisable8dot3NameCreation" },
             new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ram.SwapDisable", 1, Registry.LocalMachine, @"SYSTEM\ControlSet001\Control\Session Manager\Memory Management", "DisablePagingExecutive", Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\Session Manager\Memory Management", "DisablePagingExecutive" },
             new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Ram.DLLUnload", 1, Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer", "AlwaysUnloadDLL" },
-            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.Ram.Prefeching", 3, Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\Session Manager\Memory Management\PrefetchParameters", "EnableSuperFetch", Registry.LocalMachine, @"SYSTEM\CurrentControlSet\Control\Session Manager\Memory Management\PrefetchParameters", "EnablePrefetcher" },
-            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.System.StartMenuDelay", 0, Registry.CurrentUser, @"Control Panel\Desktop", "MenuShowDelay" },
             new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.System.EventLogging", 0, Registry.LocalMachine, @"SOFTWARE\Microsoft\WBEM\CIMOM", "EnableEvents", Registry.LocalMachine, @"SOFTWARE\Microsoft\WBEM\CIMOM", "Logging" },
-            new object[] { typeof(KomplexPerformanceItem), "WinOpta.Performance.System.AeroPeekDelay", 0, Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "DesktopLivePreviewHoverTime" },
             new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Visual.MinMaxAnimation", 0, Registry.CurrentUser, @"Control Panel\Desktop\WindowMetrics", "MinAnimate" },
             new object[] { typeof(MaskPerformanceItem), "WinOpta.Performance.Visual.MouseCursorShadow", false, 13 },
             new object[] { typeof(SimplePerformanceItem), "WinOpta.Performance.Visual.MovingContent", 0, Registry.CurrentUser, @"Control Panel\Desktop", "DragFullWindows" },
