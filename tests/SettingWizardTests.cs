@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.ServiceProcess;
+using Microsoft.Win32;
 using WinOpta.Classes.Base;
+using WinOpta.Classes.Categories.Performance;
 using WinOpta.Classes.Categories.Services;
 using WinOpta.Classes.Categories.SettingWizard;
 using Xunit;
@@ -36,6 +38,30 @@ namespace WinOpta.Tests
 			var reloaded = new WinOptaSettingWizard(notifier, file);
 			Assert.Equal(1, reloaded.SelectedPerformance);
 			Assert.Equal(2, File.ReadAllText(file).Split(new[] { "<question " }, StringSplitOptions.None).Length - 1);
+		}
+
+		[Fact]
+		public void PerformanceYesRecommendsTheFastestSettingsWhichApplyingWritesButForAnIgnoredTweak()
+		{
+			const string desktop = @"Control Panel\Desktop", advanced = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", internet = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
+			Registry.CurrentUser.CreateSubKey(desktop).SetValue("LowLevelHooksTimeout", 10000);
+			Registry.CurrentUser.CreateSubKey(advanced).SetValue("NoNetCrawling", 0);
+			Registry.CurrentUser.CreateSubKey(internet).SetValue("MaxConnectionsPerServer", 2);
+			var notifier = new WinOptaNotifier(NewFile());
+			WinOptaPerformance performance = PerformanceTests.UpdatedPerformance();
+			notifier.Add(performance);
+			var wizard = new WinOptaSettingWizard(notifier, NewFile());
+			performance.SettingWizard = wizard;
+			performance.Items.GetItemByName("WinOpta.Performance.Network.SearchingDisabled").Ignored = true;
+			wizard.Answers[WinOptaSettingWizard.PerformanceQuestion] = WinOptaAnswer.Yes;
+
+			Assert.True(wizard.Save());
+			foreach (SelectedPage page in new[] { SelectedPage.Boot, SelectedPage.Network })
+				Assert.True(performance.ApplyRecommendations(page));
+
+			Func<string, string, object> value = (key, name) => Registry.CurrentUser.OpenSubKey(key).GetValue(name);
+			Assert.Equal(new object[] { 5000, 0, 128 }, new[] { value(desktop, "LowLevelHooksTimeout"), value(advanced, "NoNetCrawling"), value(internet, "MaxConnectionsPerServer") });
+			Assert.NotEmpty(((KomplexPerformanceItem)performance.Items.GetItemByName("WinOpta.Performance.System.CloseNoResponsing")).Entries);
 		}
 
 		[Fact]
