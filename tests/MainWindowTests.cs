@@ -137,17 +137,19 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
-		public void FirstStartSavesTheWizardsAnswersAndThenShowsTheMainWindow()
+		public void FirstStartSavesTheWizardsAnswersAndThenShowsTheMainWindowAndNoMoreWizard()
 		{
 			Start(wizard => All<RadioButton>(wizard).Last(r => r.Text == "No").Checked = true);
 
 			Assert.True(m_Main.Visible);
 			Assert.Contains(WinOptaAnswer.No, Logic.SettingWizard.Answers.Values);
 			Assert.True(WinOptaTray.existsWizardAnswers());
+			Menu("winOptaItem_Click_1");
+			Ui(() => Assert.Empty(Application.OpenForms.OfType<WinOptaSettingWizardForm>()));
 		}
 
 		[Fact]
-		public void CustomizeEditIsWrittenByApplyAndItsBackupRowRestoresIt()
+		public void CustomizeEditIsWrittenByApplyAndItsBackupRowRestoresItGreyingTheListThatThenShowsTheUndoRow()
 		{
 			Registry.CurrentUser.CreateSubKey(Desktop).SetValue("PaintDesktopVersion", 0, RegistryValueKind.DWord);
 			Start();
@@ -158,8 +160,13 @@ namespace WinOpta.Tests
 
 			Press("WinOpta.MainWindow.Backup");
 			WinOptaBackupItemControl row = Wait(() => All<WinOptaBackupItemControl>(m_Main).LastOrDefault());
+			int rows = All<WinOptaBackupItemControl>(m_Main).Count();
+			bool greyed = false;
+			row.restoreStarted += started => { if (started) m_Tray.Invoke(new MethodInvoker(() => greyed = !row.Parent.Enabled)); };
 			Ui(() => Click(Get<LinkLabel>(row, "llRestore")));
 			Wait(() => 0.Equals(Value(Desktop, "PaintDesktopVersion")) ? m_Main : null);
+			Wait(() => All<WinOptaBackupItemControl>(m_Main).Count() == rows + 1 ? m_Main : null);
+			Assert.True(greyed);
 		}
 
 		[Fact]
@@ -264,16 +271,29 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
-		public void ClosingTheMainWindowWithTheRamOptimizerOnAsksThroughExitBoxAndNoKeepsIt()
+		public void TrayExitAndClosingTheMainWindowWithPowerNowOnAskThroughExitBoxAndNoKeepsIt()
 		{
 			Start();
-			Ui(() => Logic.RamOptimizer.startRamOptimizer());
-			m_Tray.BeginInvoke(new MethodInvoker(m_Main.Close));
-			Answer(box => { Assert.IsType<ExitBox>(box); box.DialogResult = DialogResult.No; });
+			Config.Item.MinimizeClosing = false;
+			Ui(() => Logic.PowerMode.StartPowerMode());
+			foreach (Action close in new Action[] { () => Menu("closeApplication_Click"), () => m_Tray.BeginInvoke(new MethodInvoker(m_Main.Close)) })
+			{
+				close();
+				Answer(box => { Assert.IsType<ExitBox>(box); box.DialogResult = DialogResult.No; });
+				Thread.Sleep(500);
+				Ui(() => Assert.True(m_Main.Visible && !m_Main.IsDisposed));
+			}
+			Ui(() => Logic.PowerMode.StopPowerMode());
+		}
 
+		[Fact]
+		public void ClosingTheMainWindowWithMinimizeClosingOnNeitherAsksNorCloses()
+		{
+			Start();
+			Config.Item.MinimizeClosing = true;
+			m_Tray.BeginInvoke(new MethodInvoker(m_Main.Close));
 			Thread.Sleep(500);
-			Ui(() => Assert.True(m_Main.Visible && !m_Main.IsDisposed));
-			Ui(() => Logic.RamOptimizer.stopRamOptimizer());
+			Ui(() => Assert.True(!m_Main.IsDisposed && !Application.OpenForms.Cast<Form>().Any(f => f.Modal)));
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace WinOpta.Tests
 		}
 
 		/// <summary>Starts the program in its own process (the task names the entry assembly, which a test domain has none of).</summary>
-		private static int Start(string args)
+		internal static int Start(string args)
 		{
 			using (Process program = Process.Start(new ProcessStartInfo("mono", "WinOpta.exe " + args) { WorkingDirectory = Application.StartupPath, UseShellExecute = false }))
 			{
@@ -171,13 +171,15 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
-		public void TrayMenuStartsAndStopsPowerNowAndTheRamOptimizerAndExitFinalizesTheLogic()
+		public void TrayMenuStartsAndStopsPowerNowAndTheRamOptimizerAndExitFinalizesTheLogicAndDisposesTheIcon()
 		{
 			Thread ui;
 			WinOptaTray tray = RunTray(30, out ui);
 			WinOptaLogic logic = Field<WinOptaLogic>(tray, "m_Logic");
 			var finalized = new ManualResetEvent(false);
 			logic.FinalizationFinished += delegate { finalized.Set(); };
+			bool disposed = false;
+			Field<NotifyIcon>(tray, "notifyIcon").Disposed += delegate { disposed = true; };
 
 			Click(tray, "startPowerNow_Click");
 			Assert.True(logic.PowerMode.StartedManually);
@@ -193,6 +195,7 @@ namespace WinOpta.Tests
 			Click(tray, "closeApplication_Click");
 			Assert.True(finalized.WaitOne(30000));
 			Assert.True(ui.Join(30000));
+			Assert.True(disposed);
 		}
 	}
 }

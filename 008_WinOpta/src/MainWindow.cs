@@ -22,8 +22,8 @@ namespace WinOpta {
     /// panels, the PowerNow! program list and the backup list show in the content area; the
     /// category windows and Defragment open as windows of their own, Settings and the About box as
     /// dialogs. Customize edits are queued in WinOptaCustomize and written by the Apply button.
-    /// A close by the user goes through the tray (ExitBox, RestartBox), which then closes the
-    /// window through CloseWindow and Close.
+    /// A close by the user minimizes the window when MinimizeClosing is set, else it goes through
+    /// the tray (ExitBox, RestartBox), which then closes the window through CloseWindow and Close.
     /// updatePossible(true) is asked before the tray's periodic update. An update rebuilds the items
     /// the category windows and the Customize panels show, so it is refused while a category window
     /// is open, Customize edits wait to be applied or a defragmentation runs.
@@ -278,16 +278,25 @@ namespace WinOpta {
         }
 
         /// <summary>
-        /// One row per backup, oldest first. A row restores its backup itself.
+        /// One row per backup, oldest first. A row restores its backup itself; the list is disabled
+        /// meanwhile and then built again, with the backup the restore added.
         /// </summary>
         private void Backup_Click(object sender, EventArgs e) {
             FlowLayoutPanel list = new FlowLayoutPanel();
             list.FlowDirection = FlowDirection.TopDown;
             list.WrapContents = false;
             list.AutoScroll = true;
+            RestoreStarted restoring = started => BeginInvoke(new MethodInvoker(() => {
+                list.Enabled = !started;
+                if (!started && m_Shown == list)
+                    Backup_Click(sender, e);
+            }));
             lock (m_Logic.Backup.Items.SyncRoot) {
-                foreach (WinOptaBackupItem item in m_Logic.Backup.Items)
-                    list.Controls.Add(new WinOptaBackupItemControl(item));
+                foreach (WinOptaBackupItem item in m_Logic.Backup.Items) {
+                    WinOptaBackupItemControl row = new WinOptaBackupItemControl(item);
+                    row.restoreStarted += restoring;
+                    list.Controls.Add(row);
+                }
             }
             ShowContent(list, null);
         }
@@ -333,16 +342,33 @@ namespace WinOpta {
         }
 
         /// <summary>
-        /// The user's close is cancelled and handed to the tray, which asks and then closes this
-        /// window itself; when the tray's question is answered No nothing closes.
+        /// The user's close is cancelled: with MinimizeClosing it minimizes the window, otherwise it
+        /// is handed to the tray, which asks and then closes this window itself; when the tray's
+        /// question is answered No nothing closes.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e) {
             if (!m_CloseWithoutAsking && e.CloseReason == CloseReason.UserClosing) {
                 e.Cancel = true;
-                BeginInvoke(new MethodInvoker(() => { m_Tray.CloseApplication(false); }));
+                if (Config.Item.MinimizeClosing)
+                    WindowState = FormWindowState.Minimized;
+                else
+                    BeginInvoke(new MethodInvoker(() => { m_Tray.CloseApplication(false); }));
                 return;
             }
             base.OnFormClosing(e);
+        }
+
+        /// <summary>
+        /// With MinimizeToTray a minimized window hides, and the tray shows its icon until the
+        /// window is opened again from it.
+        /// </summary>
+        protected override void OnResize(EventArgs e) {
+            base.OnResize(e);
+            if (WindowState == FormWindowState.Minimized && Config.Item.MinimizeToTray) {
+                WinOptaTray.ShowTray = true;
+                m_Tray.TrayVisible = true;
+                Hide();
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e) {

@@ -197,6 +197,12 @@ namespace WinOpta {
         }
 
         private void PowerMode_ActivatedChanged(object sender, EventArgs e) {
+            // Like RamOptimizer_enabledChanged, the icon is set on the tray's thread: set from the
+            // logic's finalization thread, Mono's removal of a shown icon never returns.
+            if (InvokeRequired) {
+                Invoke(new EventHandler(PowerMode_ActivatedChanged), sender, e);
+                return;
+            }
             try {
                 // Only NullReferenceException is caught here, such as Config.Item not yet loaded.
                 // Other exceptions propagate to the raiser of the event.
@@ -485,9 +491,12 @@ namespace WinOpta {
             try {
                 if (InvokeRequired) {
                     Invoke(new MethodInvoker(() => {
-                        Application.Exit();
+                        Logic_FinalizationFinished(sender, e);
                     }));
                 } else {
+                    // Under Mono the icon is not among the disposed components; left to its
+                    // finalizer at the process's end, it throws or spins.
+                    notifyIcon.Dispose();
                     Application.Exit();
                 }
             } catch (Exception) { }
@@ -589,6 +598,7 @@ namespace WinOpta {
                 x.ShowDialog();
                 x = null;
                 FirstStart = false;
+                NewSettingWizard = false;
                 SettingsKeeper.SetEntry("FirstStart", false);
             }
 
@@ -613,6 +623,8 @@ namespace WinOpta {
 
                     if (m_MainWindow != null) {
                         if (m_MainWindow.WindowState == FormWindowState.Minimized) {
+                            // Minimized to the tray, it is hidden too.
+                            m_MainWindow.Show();
                             m_MainWindow.WindowState = FormWindowState.Normal;
                             m_MainWindow.Activate();
                         } else {
@@ -655,8 +667,8 @@ namespace WinOpta {
         }
 
         void closeApplication_Click(object sender, EventArgs e) {
-            CloseMainWindow(true);
             SessionEnding = false;
+            CloseMainWindow(true);
             // Tray icon will be closed from Logic EventHandler
             // when logic is done.
         }

@@ -53,7 +53,7 @@ namespace WinOpta.Classes
         /// </summary>
         public string ApplicationName
         {
-            get { return "WinOpta"; }
+            get { return WinOptaTray.ApplicationName; }
         }
 
         public string BuyNow
