@@ -359,16 +359,13 @@ namespace WinOpta {
         }
 
         /// <summary>
-        /// With MinimizeToTray a minimized window hides, and the tray shows its icon until the
-        /// window is opened again from it.
+        /// With MinimizeToTray a minimized window hides while the tray icon is visible; the tray's
+        /// open item or a double click on the icon brings it back.
         /// </summary>
         protected override void OnResize(EventArgs e) {
             base.OnResize(e);
-            if (WindowState == FormWindowState.Minimized && Config.Item.MinimizeToTray) {
-                WinOptaTray.ShowTray = true;
-                m_Tray.TrayVisible = true;
+            if (WindowState == FormWindowState.Minimized && Config.Item.MinimizeToTray && m_Tray.TrayVisible)
                 Hide();
-            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e) {
