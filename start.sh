@@ -3,11 +3,10 @@
 # no services yet, and starts the program under Mono (without a display: xvfb-run -a ./start.sh).
 set -e
 cd "$(dirname "$0")"
-[ -f bin/WinOpta.exe ] || dotnet build WinOpta.csproj -nologo -v q -clp:ErrorsOnly
+[ -f bin/WinOpta.exe ] && [ -f bin/RatingServer.exe ] || dotnet build WinOpta.csproj -nologo -v q -clp:ErrorsOnly
 # The rating server stand-in (stubs/RatingServer) is started when nothing answers on its port, and the
 # program's ServerAddress setting is pointed at it; the other settings stay as they are.
 RATING_PORT=18400
-[ -f bin/RatingServer.exe ] || dotnet build WinOpta.csproj -nologo -v q -clp:ErrorsOnly
 (exec 3<>/dev/tcp/127.0.0.1/$RATING_PORT) 2>/dev/null || { mono bin/RatingServer.exe $RATING_PORT >/dev/null 2>&1 & }
 csharp -r:System.Xml.Linq >/dev/null <<EOF
 using System.IO; using System.Xml.Linq;
