@@ -12,7 +12,7 @@ namespace WinOpta.Tests
 {
 	public class BackupTests
 	{
-		private static string NewFolder()
+		internal static string NewFolder()
 		{
 			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
 		}

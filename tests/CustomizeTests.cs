@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
@@ -67,7 +66,7 @@ namespace WinOpta.Tests
 		[Fact]
 		public void TwoMaskChangesOfOneApplyBothLandAndTheirSavedBackupRestoresTheMask()
 		{
-			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+			string folder = BackupTests.NewFolder();
 			using (RegistryKey desktop = Registry.CurrentUser.CreateSubKey(Desktop))
 				desktop.SetValue("UserPreferencesMask", new byte[] { 0x80, 0x00 }, RegistryValueKind.Binary);
 			var notifier = new WinOptaNotifier(Path.Combine(folder, "ignore.xml"));
