@@ -54,6 +54,19 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void ChangeNowToTheNoValueStateRemovesTheValue()
+		{
+			WinOptaPerformance performance = UpdatedPerformance();
+			Registry.CurrentUser.OpenSubKey(Advanced, true).SetValue("NoNetCrawling", 1);
+			PerformanceItem item = performance.Items.GetItemByName(NetworkSearching);
+
+			item.Change(0);
+
+			Assert.Null(NoNetCrawling());
+			Assert.True(item.IsActivated());
+		}
+
+		[Fact]
 		public void ChosenTimeIsWrittenToItsValueEvenWhenTheValueIsMissing()
 		{
 			Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop").DeleteValue("LowLevelHooksTimeout", false);

@@ -21,7 +21,8 @@ namespace WinOpta.Classes.Base
 
         /// <summary>
         /// Creates the subkey if needed and writes the value as the given kind, converting a number
-        /// given for a string or a string given for a DWORD; false on failure.
+        /// given for a string or a string given for a DWORD; false on failure. "/" stands for the
+        /// value being absent and deletes it.
         /// </summary>
         public static bool changeValue(RegistryKey root, string path, string name, object value, RegistryValueKind kind)
         {
@@ -29,6 +30,8 @@ namespace WinOpta.Classes.Base
             {
                 if (value == null)
                     return false;
+                if (value.ToString() == "/")
+                    return deleteValue(root, path, name);
                 if (kind == RegistryValueKind.String)
                     value = Convert.ToString(value);
                 else if (kind == RegistryValueKind.DWord)

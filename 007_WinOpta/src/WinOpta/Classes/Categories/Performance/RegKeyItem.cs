@@ -442,8 +442,8 @@ namespace WinOpta.Classes.Categories.Performance
             // A non-null value, or null on a list-form item, is written as given.
             if (value == null && onOff)
             {
-                // The current state picks which value to write. A "/" on value writes the "/"
-                // string itself rather than deleting the value.
+                // The current state picks which value to write. A "/" value is the value being
+                // absent, which RegistryEdit.changeValue deletes.
                 if (IsEnabled)
                 {
                     return RegistryEdit.changeValue(this.key, this.path, this.valueName, off, this.type);
