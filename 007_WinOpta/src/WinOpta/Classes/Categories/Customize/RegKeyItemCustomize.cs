@@ -228,15 +228,15 @@ namespace WinOpta.Classes.Categories.Customize
             try
             {
                
-                // A null or "0" on-value means "on" is the value being absent. So a stored 0 here
-                // reads as deactivated, not as a match.
+                // A null on-value means "on" is the value being absent. A "0" on-value is met by an
+                // absent value as well as by a stored 0 (NoWinKeys: the keys work either way).
                 if (activated == null || activated.ToString().Equals("0"))
                 {
                     if (isNull())
                     {
                         return true;
                     }
-                    return false;
+                    return activated != null && Convert.ToInt32(getValue()) == 0;
                 }
 
                 object val = Classes.Base.RegistryEdit.getActualValue(key, path, valueName);
