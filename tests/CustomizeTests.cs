@@ -64,6 +64,23 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void MaskItemAnswersFromTheMaskARestoreWrote()
+		{
+			using (RegistryKey desktop = Registry.CurrentUser.CreateSubKey(Desktop))
+				desktop.SetValue("UserPreferencesMask", new byte[] { 0x80, 0x00 }, RegistryValueKind.Binary);
+			WinOptaCustomize customize = UpdatedCustomize();
+			List<WinOptaCategoryItem> backups = null;
+			customize.BackupItem += (s, e) => { backups = e.items; return true; };
+			CustomizeItem item = customize.Items.TooltipSettings.Find(i => i.Name == "ToolTipFade");
+			customize.addChangeToList(item, true, false);
+			Assert.True(customize.applyChanges());
+
+			Assert.NotNull(customize.Apply(Assert.Single(backups)));
+
+			Assert.False(item.activated());
+		}
+
+		[Fact]
 		public void TwoMaskChangesOfOneApplyBothLandAndTheirSavedBackupRestoresTheMask()
 		{
 			string folder = BackupTests.NewFolder();

@@ -16,8 +16,8 @@ namespace WinOpta.Classes.Categories.Customize
             : base()
         {
             mask = new UserPreferencesMask();
-            // The mask is read at construction and again before each change, so a change keeps
-            // the bits other items wrote since.
+            // The mask is read at construction and again before each read and change, so the
+            // item sees the bits other items and restores wrote since.
             mask.readPreferencesMask();
 		}
 
@@ -53,6 +53,7 @@ namespace WinOpta.Classes.Categories.Customize
 		{
 			if (mask != null)
 			{
+				mask.readPreferencesMask();
 				return mask.getValue (position);
 			}
 			else
@@ -69,7 +70,7 @@ namespace WinOpta.Classes.Categories.Customize
 		
 		public override bool activated ()
 		{
-			return mask != null ? mask.getValue (position) : false;
+			return (bool)getValue ();
 		}
 		
 		/// <summary>
