@@ -462,11 +462,12 @@ namespace WinOpta.Classes.Categories.Performance
             catch (Exception)
             {
             }
+            OnItemChanged(null, null);
         }
 
         /// <summary>
         /// Runs the linking on a new thread. setRecommendation does not wait for it, so the recount
-        /// that follows can happen before the links are set.
+        /// that follows can happen before the links are set; the thread recounts once they are.
         /// </summary>
         private void setServicePerformanceItem()
         {
