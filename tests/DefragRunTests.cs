@@ -72,5 +72,23 @@ namespace WinOpta.Tests
 				DefragCoreInterface.StopDefrag();
 			}
 		}
+
+		[Fact]
+		public void RunAfterAPauseAtThePreviousRunsEndFinishesWithoutContinue()
+		{
+			NewRoot();
+			DllWrapper.AttachWindow(IntPtr.Zero);
+			DllWrapper.Pause(null); // as a Pause that reaches the engine after the previous run's walk
+			var run = new Thread(() => DefragCoreInterface.StartDefragmentation('/', DefragStrategies.SORT_BY_NAME, 100, DateTime.Now.AddHours(1)));
+			try
+			{
+				run.Start();
+				Assert.True(run.Join(30000));
+			}
+			finally
+			{
+				DefragCoreInterface.StopDefrag();
+			}
+		}
 	}
 }

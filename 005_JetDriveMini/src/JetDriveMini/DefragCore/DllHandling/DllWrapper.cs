@@ -82,12 +82,14 @@ namespace JetDriveMini.DefragCore.DllHandling
 		/// <param name="defragStrategy">the defragmentation strategy stored in the statistics created</param>
 		public static void Defragment(string scriptName, DefragStatisticsCreated statisticsCreatedCallback, DefragStrategies defragStrategy)
 		{
-			// Cleared before the waits, so a Pause sent while they run holds this run.
+			// Cleared before the waits, here and in the engine, so a new run starts unpaused and a
+			// Pause sent while they run holds this run.
 			_pausedSwitch = false;
 			// Any failure here is only logged so the new run still goes ahead, and the 5-second
 			// wait in finally always happens.
 			try
 			{
+				MydPause(_ptr, 0);
 				// stop process if there is still defragmentation going on
 				Thread.Sleep(2000);
 				MydStop(_ptr, 500);
