@@ -12,7 +12,7 @@ using JetDriveMini.DefragCore.DllHandling;
 using Vista_Api;
 
 namespace WinOpta.GUI.Categories.Defragment {
-    public partial class DefragControllerGuiComponent : UserControl, IDefragmentationController {
+    public partial class DefragControllerGuiComponent : DevExpress.XtraEditors.XtraUserControl, IDefragmentationController {
 
         public delegate void DDefragmentationPaused (bool paused);
 
