@@ -498,6 +498,11 @@ namespace WinOpta {
                     // finalizer at the process's end, it throws or spins.
                     notifyIcon.Dispose();
                     Application.Exit();
+                    // What still follows the language event stays reachable to the end, and Mono
+                    // finalizes it only once it shuts down and refuses new threads; the Performance
+                    // cards' finalizers start one to remove their handlers, so none is left to run.
+                    foreach (Delegate handler in en.GetInvocationList())
+                        GC.SuppressFinalize(handler.Target);
                 }
             } catch (Exception) { }
         }
