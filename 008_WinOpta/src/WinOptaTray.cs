@@ -967,7 +967,6 @@ namespace WinOpta {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "WinOptaTray";
-            this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WinOptaTray_FormClosing);
             this.BackColorChanged += new System.EventHandler(this.WinOptaTray_BackColorChanged);
             this.notifyContextMenu.ResumeLayout(false);
