@@ -151,7 +151,7 @@ namespace WinOpta.GUI.Categories.Startup {
             this.llShowUserComments.Location = new System.Drawing.Point(467, 95);
             this.llShowUserComments.Name = "llShowUserComments";
             this.llShowUserComments.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.llShowUserComments.Size = new System.Drawing.Size(189, 13);
+            this.llShowUserComments.Size = new System.Drawing.Size(189, 14);
             this.llShowUserComments.TabIndex = 2;
             this.llShowUserComments.TabStop = true;
             this.llShowUserComments.Text = "show user comments";
@@ -165,7 +165,7 @@ namespace WinOpta.GUI.Categories.Startup {
             this.llRateThisService.Location = new System.Drawing.Point(470, 108);
             this.llRateThisService.Name = "llRateThisService";
             this.llRateThisService.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.llRateThisService.Size = new System.Drawing.Size(186, 13);
+            this.llRateThisService.Size = new System.Drawing.Size(186, 14);
             this.llRateThisService.TabIndex = 2;
             this.llRateThisService.TabStop = true;
             this.llRateThisService.Text = "rate this service";
