@@ -498,6 +498,11 @@ namespace WinOpta {
                     // finalizer at the process's end, it throws or spins.
                     notifyIcon.Dispose();
                     Application.Exit();
+                    // What still follows the language event stays reachable to the end, and Mono
+                    // finalizes it only once it shuts down and refuses new threads; the Performance
+                    // cards' finalizers start one to remove their handlers, so none is left to run.
+                    foreach (Delegate handler in en.GetInvocationList())
+                        GC.SuppressFinalize(handler.Target);
                 }
             } catch (Exception) { }
         }
@@ -962,7 +967,6 @@ namespace WinOpta {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "WinOptaTray";
-            this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WinOptaTray_FormClosing);
             this.BackColorChanged += new System.EventHandler(this.WinOptaTray_BackColorChanged);
             this.notifyContextMenu.ResumeLayout(false);
