@@ -229,14 +229,18 @@ namespace WinOpta.Classes.Categories.Customize
             {
                
                 // A null on-value means "on" is the value being absent. A "0" on-value is met by an
-                // absent value as well as by a stored 0 (NoWinKeys: the keys work either way).
+                // absent value as well as by a stored 0, which the comparison below finds (NoWinKeys:
+                // the keys work either way).
                 if (activated == null || activated.ToString().Equals("0"))
                 {
                     if (isNull())
                     {
                         return true;
                     }
-                    return activated != null && Convert.ToInt32(getValue()) == 0;
+                    if (activated == null)
+                    {
+                        return false;
+                    }
                 }
 
                 object val = Classes.Base.RegistryEdit.getActualValue(key, path, valueName);
