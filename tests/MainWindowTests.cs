@@ -60,9 +60,16 @@ namespace WinOpta.Tests
 			return found;
 		}
 
+		/// <summary>The open forms, read from the test's thread while the tray's thread may open or close one.</summary>
+		private static Form[] Forms()
+		{
+			try { return Application.OpenForms.Cast<Form>().ToArray(); }
+			catch (InvalidOperationException) { return new Form[0]; }
+		}
+
 		private static T Open<T>() where T : Form
 		{
-			return Wait(() => Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault());
+			return Wait(() => Forms().OfType<T>().FirstOrDefault());
 		}
 
 		private static IEnumerable<T> All<T>(Control parent)
@@ -73,7 +80,7 @@ namespace WinOpta.Tests
 		/// <summary>Answers the next modal box (a message box, ExitBox, a file dialog...) from the test's thread.</summary>
 		private void Answer(Action<Form> answer)
 		{
-			Form box = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !(f is MainWindow)));
+			Form box = Wait(() => Forms().FirstOrDefault(f => f.Modal && !(f is MainWindow)));
 			Ui(() => answer(box));
 		}
 
@@ -120,7 +127,7 @@ namespace WinOpta.Tests
 				Assert.True(read.WaitOne(60000));
 				Menu("winOptaItem_Click_1");
 			}
-			var wizard = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is MainWindow || f is WinOptaSettingWizardForm)) as WinOptaSettingWizardForm;
+			var wizard = Wait(() => Forms().FirstOrDefault(f => f is MainWindow || f is WinOptaSettingWizardForm)) as WinOptaSettingWizardForm;
 			if (wizard != null)
 				Ui(() => { (answer ?? (w => { }))(wizard); wizard.AcceptButton.PerformClick(); });
 			m_Main = Open<MainWindow>();
@@ -131,7 +138,7 @@ namespace WinOpta.Tests
 		{
 			Menu("closeApplication_Click");
 			for (int i = 0; i < 600 && m_Ui.IsAlive; i++, Thread.Sleep(50))
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+				foreach (Form box in Forms().Where(f => f.Modal))
 					box.BeginInvoke(new MethodInvoker(() => box.DialogResult = DialogResult.No));
 			Assert.False(m_Ui.IsAlive);
 		}
