@@ -199,6 +199,8 @@ namespace WinOpta.Tests
 		[Fact]
 		public void PerformanceWindowPerformsAllRecommendationsAndThoseOfOnePage()
 		{
+			// The keys of a boot and a network item, as PerformanceTests seeds them: without a boot item the counts stay 0.
+			Registry.CurrentUser.CreateSubKey(Desktop).Close();
 			Registry.CurrentUser.CreateSubKey(Advanced).SetValue("NoNetCrawling", 0);
 			Start();
 			Press("WinOpta.Performance.Performance");
@@ -211,7 +213,8 @@ namespace WinOpta.Tests
 				Logic.Performance.SetRecommendation(PerformanceTests.NetworkSearchingRecommendation());
 				if (perform == "commandLink2")
 					Ui(() => Click(Get<LinkLabel>(Get<Control>(form, "performanceManagerControl_Network"), "linkLabel_showDetails")));
-				Button button = Wait(() => Get<Button>(form, perform).Enabled ? Get<Button>(form, perform) : null);
+				// The buttons come back on just before the run ends, and a click before its end is not taken.
+				Button button = Wait(() => Get<Button>(form, perform).Enabled && !Get<bool>(form, "optimizing") ? Get<Button>(form, perform) : null);
 				m_Tray.BeginInvoke(new MethodInvoker(button.PerformClick));
 				Answer(box => box.DialogResult = DialogResult.OK);
 				Assert.Equal(1, Value(Advanced, "NoNetCrawling"));
