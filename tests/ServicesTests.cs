@@ -22,11 +22,14 @@ namespace WinOpta.Tests
 		internal static string NewService(int start)
 		{
 			string name = "s" + Guid.NewGuid().ToString("N");
-			RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + name);
-			key.SetValue("Start", start, RegistryValueKind.DWord);
-			key.SetValue("Type", 0x10, RegistryValueKind.DWord);
-			key.SetValue("DisplayName", "Display " + name);
-			key.SetValue("Description", "About " + name);
+			// Closed, so Mono writes the values out at once and not seconds later.
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Services + name))
+			{
+				key.SetValue("Start", start, RegistryValueKind.DWord);
+				key.SetValue("Type", 0x10, RegistryValueKind.DWord);
+				key.SetValue("DisplayName", "Display " + name);
+				key.SetValue("Description", "About " + name);
+			}
 			return name;
 		}
 
