@@ -104,8 +104,9 @@ namespace WinOpta.Tests
 		/// <summary>Starts a tray as Program.Main does. With answer it is a first start: the tray shows the
 		/// setting wizard, which answer fills in before OK, and then the main window. Without it the
 		/// program starts in the tray, and the tray's menu item opens the main window once the logic
-		/// has been read (the wizard comes first while no answers are saved).</summary>
-		private void Start(Action<WinOptaSettingWizardForm> answer = null)
+		/// has been read (the wizard comes first while no answers are saved). load is added to the
+		/// tray's Load event.</summary>
+		private void Start(Action<WinOptaSettingWizardForm> answer = null, EventHandler load = null)
 		{
 			WinOptaTray.ShowTray = answer == null;
 			var keeper = new SettingsKeeper(ManagerType.File, "M" + Guid.NewGuid().ToString("N"));
@@ -119,6 +120,7 @@ namespace WinOpta.Tests
 			{
 				m_Tray = new WinOptaTray(Flex.GetStandardLanguage(), keeper, LicenseTypeEnum.Lite, Flex, 2.15f, null, 30);
 				Logic.NormalStateEntered += delegate { read.Set(); };
+				m_Tray.Load += load;
 				Application.Run(m_Tray);
 			});
 			m_Ui.Start();
@@ -153,6 +155,15 @@ namespace WinOpta.Tests
 			Assert.True(WinOptaTray.existsWizardAnswers());
 			Menu("winOptaItem_Click_1");
 			Ui(() => Assert.Empty(Application.OpenForms.OfType<WinOptaSettingWizardForm>()));
+		}
+
+		/// <summary>The logic's thread can finish reading before the tray's Load ends; the wizard and the main
+		/// window still come on the tray's thread, which handles their messages.</summary>
+		[Fact]
+		public void LogicReadBeforeTheTraysLoadEndsStillOpensTheMainWindowOnTheTraysThread()
+		{
+			Start(wizard => { }, delegate { Wait(() => Logic.Initialized ? m_Tray : null); Thread.Sleep(500); });
+			Ui(() => Assert.False(m_Main.InvokeRequired));
 		}
 
 		[Fact]

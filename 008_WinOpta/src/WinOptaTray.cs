@@ -546,7 +546,8 @@ namespace WinOpta {
         /// InitializeLogic so that an early update is not missed.
         /// </summary>
         protected override void OnLoad(EventArgs e) {
-            // Hide() here is undone by the Show that raised OnLoad, so it runs once that is done.
+            Hide();
+            // Mono's Show that raised OnLoad shows the form again, so it is hidden once more after.
             BeginInvoke(new MethodInvoker(Hide));
             
             m_Logic.updated += new WinOpta.Classes.Updated(m_Logic_updated);
@@ -556,6 +557,20 @@ namespace WinOpta {
             m_Logic.PowerMode.ActivatedChanged += new EventHandler(Logic_PowerMode_ActivatedChanged);
             m_Logic.PowerMode.StartChanged += new EventHandler(Logic_PowerMode_StartChanged);
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// The form's window is a popup without a caption, which an X window manager does not manage,
+        /// so each Hide takes effect at once. A managed window hidden before the manager has shown it,
+        /// or while the manager holds it minimized, is shown by the manager later (when the start
+        /// activates the form) and stays on screen.
+        /// </summary>
+        protected override CreateParams CreateParams {
+            get {
+                CreateParams cp = base.CreateParams;
+                cp.Style = (cp.Style | unchecked((int)0x80000000)) & ~0x00C00000; // WS_POPUP, no WS_CAPTION
+                return cp;
+            }
         }
 
         void notifyContextMenu_Opening(object sender, CancelEventArgs e) {
@@ -967,6 +982,7 @@ namespace WinOpta {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "WinOptaTray";
+            this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.WinOptaTray_FormClosing);
             this.BackColorChanged += new System.EventHandler(this.WinOptaTray_BackColorChanged);
             this.notifyContextMenu.ResumeLayout(false);
