@@ -66,6 +66,47 @@ namespace WinOpta.Tests
 			Assert.True(item.IsActivated());
 		}
 
+		private const string CursorShadow = "WinOpta.Performance.Visual.MouseCursorShadow";
+
+		private static void SetMask(params byte[] mask)
+		{
+			using (RegistryKey desktop = Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop"))
+				desktop.SetValue("UserPreferencesMask", mask, RegistryValueKind.Binary);
+		}
+
+		private static object Mask()
+		{
+			return Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop").GetValue("UserPreferencesMask");
+		}
+
+		[Fact]
+		public void CursorShadowChangeKeepsTheBitsWrittenSinceTheItemWasMade()
+		{
+			SetMask(0x80, 0x00);
+			PerformanceItem item = UpdatedPerformance().Items.GetItemByName(CursorShadow);
+			SetMask(0x80, 0x08);
+
+			item.Change(0);
+
+			Assert.Equal(new byte[] { 0x80, 0x28 }, Mask());
+		}
+
+		[Fact]
+		public void CursorShadowBackupRestoresItsBitAndItsUndoTogglesItAgain()
+		{
+			SetMask(0x80, 0x00);
+			WinOptaPerformance performance = UpdatedPerformance();
+			WinOptaCategoryItem backup = null;
+			performance.BackupItem += (s, e) => { backup = e.item; return true; };
+			performance.Items.GetItemByName(CursorShadow).Change(0);
+			Assert.Equal(new byte[] { 0x80, 0x20 }, Mask());
+
+			WinOptaCategoryItem undo = performance.Apply(backup);
+			Assert.Equal(new byte[] { 0x80, 0x00 }, Mask());
+			performance.Apply(undo);
+			Assert.Equal(new byte[] { 0x80, 0x20 }, Mask());
+		}
+
 		[Fact]
 		public void ChosenTimeIsWrittenToItsValueEvenWhenTheValueIsMissing()
 		{

@@ -82,7 +82,7 @@ namespace WinOpta.GUI.Categories.Startup {
             this.lblLocation.Location = new System.Drawing.Point(336, 14);
             this.lblLocation.Name = "lblLocation";
             this.lblLocation.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.lblLocation.Size = new System.Drawing.Size(204, 16);
+            this.lblLocation.Size = new System.Drawing.Size(204, 17);
             this.lblLocation.TabIndex = 3;
             this.lblLocation.Text = "Registry - Current User";
             // 

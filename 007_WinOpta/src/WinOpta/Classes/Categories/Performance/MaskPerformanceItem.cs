@@ -27,8 +27,8 @@ namespace WinOpta.Classes.Categories.Performance
 
         public MaskPerformanceItem()
         {
-            // The mask is read once at construction; later reads use this snapshot plus this
-            // item's own writes.
+            // The mask is read at construction and again before each read and change, so the
+            // item sees the bits other screens and restores wrote since.
             mask = new UserPreferencesMask();
             mask.readPreferencesMask();
         }
@@ -58,6 +58,7 @@ namespace WinOpta.Classes.Categories.Performance
         {
             if (mask != null)
             {
+                mask.readPreferencesMask();
                 return mask.getValue(position);
             }
             else
@@ -74,6 +75,7 @@ namespace WinOpta.Classes.Categories.Performance
                 if (mask != null)
                 {
                     bool maskValue;
+                    mask.readPreferencesMask();
                     maskValue = mask.getValue(position);
                     
                     // Optimized when the bit equals the recommended value.

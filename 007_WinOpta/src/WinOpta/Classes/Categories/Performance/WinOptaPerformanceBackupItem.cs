@@ -67,12 +67,25 @@ namespace WinOpta.Classes.Categories.Performance
             foreach (WinOptaPerformanceBackupKey key in keys)
             {
                 WinOptaPerformanceBackupKey newUndoKey = (WinOptaPerformanceBackupKey)key.Clone();
-
-                RegKeyItem item = new RegKeyItem(key.RegKey, key.Path, key.Valuename, key.RegType, Operation.create, key.OldValue, null, key.OldValue);
-                // Read before Optimize() writes, so the undo key holds the value being
-                // overwritten.
-                newUndoKey.OldValue = item.GetValue();
-                bool res = item.Optimize();
+                bool res;
+                // A key without a root is a bit of the UserPreferencesMask (MaskPerformanceItem);
+                // every other key is restored through its registry path.
+                if (key.Root == null)
+                {
+                    UserPreferencesMask mask = new UserPreferencesMask();
+                    mask.readPreferencesMask();
+                    newUndoKey.OldValue = mask.getValue(key.PreferencesMaskPos);
+                    mask.setValue(key.PreferencesMaskPos, Convert.ToBoolean(key.OldValue));
+                    res = mask.writePreferencesMask();
+                }
+                else
+                {
+                    RegKeyItem item = new RegKeyItem(key.RegKey, key.Path, key.Valuename, key.RegType, Operation.create, key.OldValue, null, key.OldValue);
+                    // Read before Optimize() writes, so the undo key holds the value being
+                    // overwritten.
+                    newUndoKey.OldValue = item.GetValue();
+                    res = item.Optimize();
+                }
                 if (!res)
                 {
                     m_OperationSucceeded = false;
