@@ -49,5 +49,17 @@ namespace WinOpta.Classes.Base
         {
             return RegistryEdit.changeValue(Registry.CurrentUser, DesktopPath, ValueName, m_Mask, RegistryValueKind.Binary);
         }
+
+        /// <summary>
+        /// Reads the mask, writes one bit of it back to the given value and gives the value the bit
+        /// had before, so a restore can be undone.
+        /// </summary>
+        public bool restoreValue(int bit, bool value, out bool replaced)
+        {
+            readPreferencesMask();
+            replaced = getValue(bit);
+            setValue(bit, value);
+            return writePreferencesMask();
+        }
     }
 }

@@ -87,11 +87,9 @@ namespace WinOpta.Classes.Categories.Customize
 				// every other key is restored through its registry path.
 				if (key.Root == null)
 				{
-					UserPreferencesMask mask = new UserPreferencesMask () ;
-					mask.readPreferencesMask () ;
-					backupKey.OldValue = mask.getValue (key.PreferencesMaskPos) ;
-					mask.setValue (key.PreferencesMaskPos, Convert.ToBoolean (key.OldValue)) ;
-					retVal = mask.writePreferencesMask () ;
+					bool replaced ;
+					retVal = new UserPreferencesMask ().restoreValue (key.PreferencesMaskPos, Convert.ToBoolean (key.OldValue), out replaced) ;
+					backupKey.OldValue = replaced ;
 				}
 				else
 				{

@@ -72,11 +72,9 @@ namespace WinOpta.Classes.Categories.Performance
                 // every other key is restored through its registry path.
                 if (key.Root == null)
                 {
-                    UserPreferencesMask mask = new UserPreferencesMask();
-                    mask.readPreferencesMask();
-                    newUndoKey.OldValue = mask.getValue(key.PreferencesMaskPos);
-                    mask.setValue(key.PreferencesMaskPos, Convert.ToBoolean(key.OldValue));
-                    res = mask.writePreferencesMask();
+                    bool replaced;
+                    res = new UserPreferencesMask().restoreValue(key.PreferencesMaskPos, Convert.ToBoolean(key.OldValue), out replaced);
+                    newUndoKey.OldValue = replaced;
                 }
                 else
                 {
