@@ -138,7 +138,8 @@ namespace WinOpta.Tests
 
 		public void Dispose()
 		{
-			Menu("closeApplication_Click");
+			if (m_Ui.IsAlive)
+				Menu("closeApplication_Click");
 			for (int i = 0; i < 600 && m_Ui.IsAlive; i++, Thread.Sleep(50))
 				foreach (Form box in Forms().Where(f => f.Modal))
 					box.BeginInvoke(new MethodInvoker(() => box.DialogResult = DialogResult.No));
@@ -305,6 +306,20 @@ namespace WinOpta.Tests
 				Ui(() => Assert.True(m_Main.Visible && !m_Main.IsDisposed));
 			}
 			Ui(() => Logic.PowerMode.StopPowerMode());
+		}
+
+		/// <summary>Under Mono an exit inside a dialog's loop ended only that loop, and the tray's loop then
+		/// waited for good.</summary>
+		[Fact]
+		public void TrayExitWithADialogOverAnotherOpenClosesBothAndEndsTheTraysThread()
+		{
+			Start();
+			Press("WinOpta.MainWindow.About");
+			VersionsInfo about = Wait(() => Forms().OfType<VersionsInfo>().FirstOrDefault(f => f.Modal));
+			m_Tray.BeginInvoke(new MethodInvoker(() => typeof(VersionsInfo).GetMethod("VersionsInfo_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(about, new object[] { about, new KeyEventArgs(Keys.Alt | Keys.F2) })));
+			Wait(() => Forms().OfType<EnterKey>().FirstOrDefault(f => f.Modal));
+			Menu("closeApplication_Click");
+			Assert.True(m_Ui.Join(30000));
 		}
 
 		[Fact]

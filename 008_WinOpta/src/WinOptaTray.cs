@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WinOpta.Classes;
@@ -21,6 +22,8 @@ namespace WinOpta {
 
         private bool m_ClosingMainWindow = false;
         private MainWindow m_MainWindow = null;
+        // Dialogs that the exit has closed; see Logic_FinalizationFinished.
+        private List<Form> m_ClosedDialogs = new List<Form>();
 
         public static AbCommons.Enums.LicenseTypeEnum Licence;
 
@@ -494,6 +497,20 @@ namespace WinOpta {
                         Logic_FinalizationFinished(sender, e);
                     }));
                 } else {
+                    // Under Mono, Application.Exit during a dialog's ShowDialog ends only that
+                    // dialog's loop, and the tray's loop then waits for good. So each open dialog
+                    // is closed once it is on top (one under another ignores Close), and the exit
+                    // comes back here on a timer until no dialog's loop runs any more.
+                    Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray();
+                    foreach (Form dialog in open.Where(f => f.Enabled).Except(m_ClosedDialogs).ToArray()) {
+                        m_ClosedDialogs.Add(dialog);
+                        dialog.Close();
+                    }
+                    if (open.Length > 0 || m_ClosedDialogs.Any(dialog => dialog.Modal)) {
+                        System.Windows.Forms.Timer wait = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+                        wait.Tick += delegate { wait.Dispose(); Logic_FinalizationFinished(sender, e); };
+                        return;
+                    }
                     // Under Mono the icon is not among the disposed components; left to its
                     // finalizer at the process's end, it throws or spins.
                     notifyIcon.Dispose();
