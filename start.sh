@@ -3,7 +3,7 @@
 # no services yet, and starts the program under Mono (without a display: xvfb-run -a ./start.sh).
 set -e
 cd "$(dirname "$0")"
-[ -f bin/WinOpta.exe ] && [ -f bin/RatingServer.exe ] || dotnet build WinOpta.csproj -nologo -v q -clp:ErrorsOnly
+[ -f bin/WinOpta.exe ] && [ -f bin/RatingServer.exe ] && [ -f bin/AbFlexTransEditor.exe ] || dotnet build WinOpta.csproj -nologo -v q -clp:ErrorsOnly
 # The rating server stand-in (stubs/RatingServer) is started when nothing answers on its port, and the
 # program's ServerAddress setting is pointed at it; the other settings stay as they are.
 RATING_PORT=18400
@@ -17,6 +17,8 @@ Directory.CreateDirectory(Path.GetDirectoryName(file));
 config.Save(file);
 EOF
 export MONO_IOMAP=all
+# Windows programs that the program starts by name (stubs/host-programs) are found first on PATH.
+export PATH="$PWD/stubs/host-programs:$PATH"
 csharp -r:bin/Stubs.dll -e 'if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services") == null) Stubs.HostRegistrySeed.Load("stubs/registry-seed/host-registry.txt");'
 if [ -f bin/WinOpta.exe ]; then exec mono bin/WinOpta.exe "$@"; fi
 echo "The start path is not in the build yet: bin/WinOpta.dll was built."
