@@ -143,6 +143,7 @@ namespace Controller
             get { return _errors; }
         }
         private string path;
+        private bool lastSaveFailed;
         /// <summary>
         /// XmlSerializer needs this constructor. With no path, load finds no file and serialize
         /// skips writing, so the instance stays in memory only.
@@ -229,7 +230,7 @@ namespace Controller
                         d.Number = d.Number + 1;
                         d.Handled = false;
                         this.serialize();
-                        return true;
+                        return !lastSaveFailed;
                     }
                     else
                     {
@@ -246,13 +247,14 @@ namespace Controller
             e.Number = 1;
             _errors.Add(e);
             this.serialize();
-            return true;
+            return !lastSaveFailed;
         }
         /**
          * save list
          */
         private void serialize()
         {
+            lastSaveFailed = false;
             // An empty list or an unset path never writes anything, so the file on disk keeps its
             // previous contents.
             if (Errors != null && Errors.Count > 0 && !String.IsNullOrEmpty(path))
@@ -272,6 +274,7 @@ namespace Controller
                 }
                 catch (Exception e)
                 {
+                    lastSaveFailed = true;
                 }
                     
             }
