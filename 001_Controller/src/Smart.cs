@@ -198,7 +198,7 @@ namespace Controller
                 new ManagementObjectSearcher(@"root\WMI", @"SELECT * FROM MSStorageDriver_FailurePredictData");
 
                 ManagementObjectSearcher searcher_2 =
-                    new ManagementObjectSearcher(@"root\WMI", @"SELECT * FROM MSStorageDriver_FailurePredictStatus");
+                    new ManagementObjectSearcher(@"root\WMI", @"SELECT * FROM MSStorageDriver_FailurePredictThresholds");
 
                 ManagementObjectCollection smartData = searcher_1.Get();
                 ManagementObjectCollection smartStatus = searcher_2.Get();
@@ -415,8 +415,8 @@ namespace Controller
 
       
         /// <summary>
-        /// Maps the number after "Disk #" in the Dependent (volume) reference to the one in the
-        /// Antecedent (partition) reference. Rows lacking either number are dropped. A repeated key
+        /// Maps the DeviceID in the Dependent (volume) reference to the number after "Disk #" in the
+        /// Antecedent (partition) reference. Rows lacking either value are dropped. A repeated key
         /// makes Add throw, so the first row for that key is kept.
         /// </summary>
         private static Dictionary<string, string> getLogicalDrivesFromDiskPartitions()
@@ -441,7 +441,7 @@ namespace Controller
                     {
                         partitionDiskNumber = matches[0].Groups["DiskNumber"].ToString();
                     }
-                    matches = r.Matches(logical);
+                    matches = new Regex(@"DeviceID=""(?<DiskNumber>[^""]+)""").Matches(logical);
                     if (matches.Count > 0 && matches[0].Groups.Count > 0)
                     {
                         logicalDriveLetter = matches[0].Groups["DiskNumber"].ToString();
@@ -461,8 +461,8 @@ namespace Controller
         }
       
         /// <summary>
-        /// Maps the number after "Disk #" in the Dependent (partition) reference to the one in the
-        /// Antecedent (disk) reference. A disk with several partitions gives the same key each
+        /// Maps the number after "Disk #" in the Dependent (partition) reference to the trailing
+        /// number of the Antecedent (disk) reference. A disk with several partitions gives the same key each
         /// time; Add throws for the repeats, so only the first row survives.
         /// </summary>
         private static Dictionary<string, string> getLogicalDrivesFromPartitions()
@@ -479,7 +479,7 @@ namespace Controller
                     string partition = proc["Dependent"].ToString();
 
                     Regex r = new Regex(@"Disk\s*#\s*(?<DiskNumber>\d+)");
-                    MatchCollection matches = r.Matches(drive);
+                    MatchCollection matches = new Regex(@"PHYSICALDRIVE(?<DiskNumber>\d+)", RegexOptions.IgnoreCase).Matches(drive);
 
                     string diskNumber = null;
                     string partionNumber = null;
@@ -678,7 +678,7 @@ namespace Controller
             {
                 SmartAttribute att = new SmartAttribute();
 
-                if ((index + 5) >= data.Length)
+                if ((index + 6) >= data.Length)
                 {
                     return null;
                 }

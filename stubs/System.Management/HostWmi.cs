@@ -39,7 +39,7 @@ namespace System.Management
 			{ "Win32_PhysicalMemory", () => new List<ManagementObject>() },
 			{ "Win32_CodecFile", () => new List<ManagementObject>() },
 			{ "MSStorageDriver_FailurePredictData", () => new List<ManagementObject>() },
-			{ "MSStorageDriver_FailurePredictStatus", () => new List<ManagementObject>() },
+			{ "MSStorageDriver_FailurePredictThresholds", () => new List<ManagementObject>() },
 		};
 
 		private static readonly Regex SelectQuery = new Regex(
