@@ -33,13 +33,14 @@ namespace DevExpress.XtraReports.UI {
 		/// </summary>
 		internal XtraReportBaseScripts(XRControl control) : base(control) { }
 		/// <summary>
-		/// This attribute list has no XtraSerializableProperty, unlike the other handlers here.
+		/// Bound to XtraReportBase.DataSourceDemanded, serialized like the other handlers here.
 		/// </summary>
 		[
 		DXDisplayName(typeof(ResFinder), "PropertyNamesRes", "DevExpress.XtraReports.UI.XtraReportScripts.OnDataSourceDemanded"),
 		DefaultValue(""),
 		EditorAttribute("DevExpress.XtraReports.Design.ScriptEditor,DevExpress.XtraReports.v11.1.Extensions", typeof(UITypeEditor)),
 		NotifyParentProperty(true),
+		XtraSerializableProperty,
 		EventScript(typeof(XtraReportBase), "DataSourceDemanded"),
 		Browsable(true),
 		EditorBrowsable(EditorBrowsableState.Always)]
