@@ -170,6 +170,10 @@ namespace JetDriveMini.DefragCore
             {
                 DllHandling.DllWrapper.Defragment(_scriptFilePath, InvokeStatisticsCreated, _currentDefragStrategy);
             }
+            catch (Exception ex)
+            {
+                Log.Error(ex);
+            }
             finally
             {
                 // Reset in finally so the waiting loop ends even when the DLL call throws.
