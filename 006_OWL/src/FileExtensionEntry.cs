@@ -571,7 +571,7 @@ namespace OWL
                     {
                         // Every entry with the same path, whichever registry place it comes from,
                         // is removed together, so the program disappears from the menu completely.
-                        List<ApplicationEntry> foundItems = _entries.FindAll(delegate(ApplicationEntry p) { return p.Path.ToLower() == app.Path.ToLower(); });
+                        List<ApplicationEntry> foundItems = _entries.FindAll(delegate(ApplicationEntry p) { return p.Path != null && p.Path.ToLower() == app.Path.ToLower(); });
                         applicationEntries.AddRange(foundItems);
                     }
                     if (_standardApplications != null && _standardApplications.Count > 0)
@@ -623,7 +623,7 @@ namespace OWL
                 List<RegistryBackupKey> backupKeys = new List<RegistryBackupKey>();
                 foreach (ApplicationEntry appl in applicationEntries)
                 {
-                    backupKeys.AddRange(appl.Delete(simulation));
+                    backupKeys.AddRange(appl.Delete(true));
                 }
                 backupItem.BackupKeys = backupKeys;                                
                 if (!simulation)
