@@ -230,7 +230,13 @@ namespace OWL
                         if (subKey.Equals("Classes", StringComparison.InvariantCultureIgnoreCase)==false &&
                             subKey.Equals("Wow6432Node", StringComparison.InvariantCultureIgnoreCase)==false)
                         {
-                            ReadCapabilitiesRecursive(backWorker, rkey.OpenSubKey(subKey), ref entries, entryType);
+                            try
+                            {
+                                ReadCapabilitiesRecursive(backWorker, rkey.OpenSubKey(subKey), ref entries, entryType);
+                            }
+                            catch (Exception)
+                            {
+                            }
                         }
                     }
                 }
