@@ -123,7 +123,7 @@ namespace MimeFen.Classes.Base
         }
 
         /// <summary>
-        /// Every text except "change" maps to create.
+        /// Every text except "change" and "delete" maps to create.
         /// </summary>
         public Operation getOperation(string op)
         {
@@ -133,6 +133,8 @@ namespace MimeFen.Classes.Base
                     return Operation.create;
                 case ("change"):
                     return Operation.change;
+                case ("delete"):
+                    return Operation.delete;
             }
             return Operation.create;
         }
