@@ -250,10 +250,6 @@ namespace WinOpta.Classes.Categories.Customize
                 if (uacSettings != null)
                     count += uacSettings.Count;
 
-                // A fixed 4 is added on top of the listed items, so an empty collection reports 4,
-                // and 13 items in the lists report 17.
-                count += 4;
-
                 return count; }
         }
 
