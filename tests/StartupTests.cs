@@ -94,6 +94,20 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void EnablingAnEnabledRunValueOrShortcutKeepsIt()
+		{
+			string name = NewRunValue(), lnk = "l" + Guid.NewGuid().ToString("N");
+			new Shortcut("/opt/app.exe").Save(Path.Combine(Folder, lnk + ".lnk"));
+			WinOptaStartup startup = UpdatedStartup();
+
+			Assert.True(Entry(startup, name).Enable());
+			Assert.True(Entry(startup, lnk).Enable());
+
+			Assert.Equal("\"/opt/tool.exe\" -q", Registry.CurrentUser.OpenSubKey(Run).GetValue(name));
+			Assert.True(File.Exists(Path.Combine(Folder, lnk + ".lnk")));
+		}
+
+		[Fact]
 		public void DisablingAShortcutMovesItIntoTheHiddenFolder()
 		{
 			string lnk = "l" + Guid.NewGuid().ToString("N");

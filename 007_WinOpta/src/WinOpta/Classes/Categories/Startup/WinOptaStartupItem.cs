@@ -702,14 +702,14 @@ namespace WinOpta.Classes.Categories.Startup
         {
             RegistryKey root = RootKeyOfItem(m_Type);
             // The current path follows the stored state and the target path follows the requested
-            // one; when they match, the value is written and then deleted from the same key,
-            // leaving no entry.
+            // one; when they match, the value is only written and nothing is deleted.
             string currentKeyPath = RegistryPathOfItem(m_Type, m_Autostart);
             string newKeyPath = RegistryPathOfItem(m_Type, enable);
             //create new key
             CreateRegistryEntry(root, newKeyPath, m_Name, m_CmdLine);
             //delete old key, as soon as copy is complete
-            DeleteRegistryEntry(root, currentKeyPath, m_Name);
+            if (currentKeyPath != newKeyPath)
+                DeleteRegistryEntry(root, currentKeyPath, m_Name);
             //marking enabled state
             m_Autostart = enable;
         }
@@ -805,6 +805,8 @@ namespace WinOpta.Classes.Categories.Startup
 
         private void EnableDisableShell(bool enable)
         {
+            if (enable == m_Autostart)
+                return;
             string newDirPath = FolderPathOfItem(m_Type, enable);
             string oldDirPath = FolderPathOfItem(m_Type, m_Autostart);
             try
@@ -874,7 +876,7 @@ namespace WinOpta.Classes.Categories.Startup
                 CreateAutorunsDisabledFolder(dirPath);
             }
             // Without stored bytes the shortcut is rebuilt from the command line; any failure
-            // there is swallowed, so Restore can report success without creating a file.
+            // there is passed on to the caller.
             if (null == m_LnkContents || 0 == m_LnkContents.Length)
             {
                 try
@@ -932,6 +934,7 @@ namespace WinOpta.Classes.Categories.Startup
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             else
@@ -1003,7 +1006,8 @@ namespace WinOpta.Classes.Categories.Startup
             //create new key
             InsertToRegistryArray(root, newKeyPath, newKeyValue, m_Name);
             //delete old key, as soon as copy is complete
-            DeleteFromRegistryArray(root, currentKeyPath, newKeyValue, m_Name);
+            if (currentKeyPath != newKeyPath)
+                DeleteFromRegistryArray(root, currentKeyPath, newKeyValue, m_Name);
             //marking enabled state
             m_Autostart = enable;
         }
