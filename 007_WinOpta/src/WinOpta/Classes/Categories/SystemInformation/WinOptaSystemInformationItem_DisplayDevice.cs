@@ -62,7 +62,7 @@ namespace WinOpta.Classes.Categories.SystemInformation
             else
                 this[AdapterType] = string.Format(@"{0}", model);
 
-            this[ColorLevels] = GetNumber(display, @"SystemPalleteEntries");
+            this[ColorLevels] = GetNumber(display, @"SystemPaletteEntries");
         }
     }
 }
