@@ -149,8 +149,15 @@ namespace WinOpta.Classes.Backup
 			if (item.Items.Count <= 0)
 				return true;
 			
-			String xmlFileName = Path.Combine(path, MakeBackupFileName(item.DateTime));
+			String baseName = MakeBackupFileName(item.DateTime);
+			String xmlFileName = Path.Combine(path, baseName);
             String binFileName = WinOptaXml.PathToBinFile(xmlFileName);
+            // A backup made in the same tenth of a second as an existing one gets a numbered name.
+            for (int n = 1; File.Exists(binFileName); n++)
+            {
+                xmlFileName = Path.Combine(path, Path.GetFileNameWithoutExtension(baseName) + "_" + n + ".xml");
+                binFileName = WinOptaXml.PathToBinFile(xmlFileName);
+            }
             // The xml name only yields the .bin path; the content is written in binary form.
             return WinOptaXml.SerializeBin(item, binFileName);
         }
