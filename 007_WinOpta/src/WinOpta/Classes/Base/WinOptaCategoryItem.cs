@@ -117,31 +117,28 @@ namespace WinOpta.Classes.Base
         }
 
         private WinOptaCategoryItemChangedEventHandler m_ItemChanged;
+        private readonly object m_ItemChangedLock = new object();
 
         public event WinOptaCategoryIgnoreEvent IgnoreChanged;
 
 
         public event WinOptaCategoryItemChangedEventHandler ItemChanged
         {
-            // Handlers are added and removed on new threads, so a handler may not be attached yet
-            // when this returns and changes raised meanwhile miss it.
+            // Handlers are added and removed before this returns, under a lock of their own, so a
+            // subscriber never waits for a change that is being raised under the item lock.
             add
             {
-                Thread addThread = new Thread(ItemChangedAdd);
-
-                addThread.Start(value);
+                ItemChangedAdd(value);
             }
             remove
             {
-                Thread addThread = new Thread(ItemChangedRemove);
-
-                addThread.Start(value);
+                ItemChangedRemove(value);
             }
         }
         public void ItemChangedAdd(object o)
         {
             WinOptaCategoryItemChangedEventHandler eventHandler = (WinOptaCategoryItemChangedEventHandler)o;
-            lock (this)
+            lock (m_ItemChangedLock)
             {
                 m_ItemChanged += eventHandler;
             }
@@ -149,7 +146,7 @@ namespace WinOpta.Classes.Base
         public void ItemChangedRemove(object o)
         {
             WinOptaCategoryItemChangedEventHandler eventHandler = (WinOptaCategoryItemChangedEventHandler)o;
-            lock (this)
+            lock (m_ItemChangedLock)
             {
                 m_ItemChanged -= eventHandler;
             }
