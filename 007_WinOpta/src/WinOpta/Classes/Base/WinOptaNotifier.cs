@@ -116,8 +116,8 @@ namespace WinOpta.Classes.Base
         }
 
         /// <summary>
-        /// Counts as success when every item produced a backup, or when the flag left by the last
-        /// category Apply is true.
+        /// Counts as success when every item produced a backup, or when every category Apply of
+        /// this call succeeded.
         /// </summary>
         public bool Apply(WinOptaCategoryItemCollection items)
         {
@@ -134,6 +134,7 @@ namespace WinOpta.Classes.Base
         /// </summary>
         public WinOptaCategoryItemCollection Apply(WinOptaCategoryItemCollection items, bool backup)
         {
+            OperationSucceeded = false;
             if (items == null || items.Count <= 0 || m_Categories.Count <= 0)
                 return null;
 
@@ -143,6 +144,7 @@ namespace WinOpta.Classes.Base
             try
             {
                 List<WinOptaCategoryItem> winOptaCategoryItems = new List<WinOptaCategoryItem>(items);
+                bool allSucceeded = true;
                 // Items are applied in reverse order. The backups are reversed again before being
                 // reported, so they come back in input order.
                 winOptaCategoryItems.Reverse();
@@ -160,15 +162,13 @@ namespace WinOpta.Classes.Base
                             WinOptaCategoryItem wo = categoryItem.Apply(winOptaCategoryItem);
                             if (wo != null)
                                 backupItems.Add(wo);
-                            // Each matching category overwrites the flag, so only the result of
-                            // the last applied item counts.
-                            if (categoryItem.OperationSucceeded)
-                                OperationSucceeded = true;
-                            else
-                                OperationSucceeded = false ;
+                            // Any failing category Apply makes the whole operation fail.
+                            if (!categoryItem.OperationSucceeded)
+                                allSucceeded = false;
                         }
                     }
                 }
+                OperationSucceeded = allSucceeded;
             }
             catch (ThreadAbortException)
             {
