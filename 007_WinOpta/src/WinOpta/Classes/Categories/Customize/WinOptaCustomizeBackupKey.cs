@@ -109,9 +109,10 @@ namespace WinOpta.Classes.Categories.Customize
 			retObject.Valuename = this.valuename;
 			retObject.Type = this.type;
 			retObject.OldValue = this.oldValue;
-			// Clone always assigns PreferencesMaskPos, so every clone reports PreferencesMask as
-			// true.
-			retObject.PreferencesMaskPos = this.preferencesMaskPos;
+			// Clone copies the fields directly, so the clone reports the same PreferencesMask as
+			// the original.
+			retObject.preferencesMaskPos = this.preferencesMaskPos;
+			retObject.preferencesMask = this.preferencesMask;
 			
 			return retObject ;
 		}
