@@ -123,8 +123,8 @@ namespace WinOpta.Classes.Categories.OpenWithList
 
         /// <summary>
         /// Writes backup records back to the registry. DELETED items rewrite values, MRU entries or
-        /// subkeys; CLEANED items only recreate subkeys. Any exception is swallowed, so a failing
-        /// record also stops every record after it. This method always returns null.
+        /// subkeys; CLEANED items only recreate subkeys. A record that throws is skipped and the
+        /// remaining records are still restored. This method always returns null.
         /// </summary>
         public override WinOptaCategoryItem Apply(WinOptaCategoryItem item)
         {
@@ -138,8 +138,10 @@ namespace WinOpta.Classes.Categories.OpenWithList
                         #region Restore Item
                         foreach (RegistryBackupKey key in oItem.BackupKeys)
                         {
+                            try
+                            {
                             // EntryType holds an enum name or its number as text. An unknown name
-                            // throws, which ends the whole restore.
+                            // throws, which skips that record.
                             EntryType type = (EntryType)Enum.Parse(typeof(EntryType), key.EntryType);
                             RegistryKey regKey = GetRegistryKeyFromString(key.Key);
                             // Records whose key path has no known hive, or whose subkey no longer
@@ -195,6 +197,9 @@ namespace WinOpta.Classes.Categories.OpenWithList
                                 }
                                 regKey.Close();
                             }
+                            }
+                            catch (Exception)
+                            { }
                         }
                         #endregion
                     }
@@ -203,6 +208,8 @@ namespace WinOpta.Classes.Categories.OpenWithList
                         #region Restore Item
                         foreach (RegistryBackupKey key in oItem.BackupKeys)
                         {
+                            try
+                            {
                             RegistryKey regKey = GetRegistryKeyFromString(key.Key);
                             if (regKey != null)
                             {
@@ -213,6 +220,9 @@ namespace WinOpta.Classes.Categories.OpenWithList
                                     regKey.CreateSubKey(key.ValueKey);
                                 }
                             }
+                            }
+                            catch (Exception)
+                            { }
                         }
                         #endregion
                     }
