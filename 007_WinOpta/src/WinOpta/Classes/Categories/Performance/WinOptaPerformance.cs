@@ -524,6 +524,7 @@ namespace WinOpta.Classes.Categories.Performance
             
             // Subscribed after all items are added, so every change the items report reaches
             // Backup. Each Update runs this line again on the same p_items instance.
+            p_items.BackupItem -= new WinOpta.Classes.Backup.WinOptaBackupEventHandler(p_items_BackupItem);
             p_items.BackupItem += new WinOpta.Classes.Backup.WinOptaBackupEventHandler(p_items_BackupItem);
         }
 

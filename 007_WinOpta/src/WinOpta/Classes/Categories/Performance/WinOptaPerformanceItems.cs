@@ -489,14 +489,15 @@ namespace WinOpta.Classes.Categories.Performance
         }
 
         /// <summary>
-        /// A null argument is ignored. Each non-null call adds another handler subscription, so
-        /// repeated calls run Items_ItemChanged once per call.
+        /// A null argument is ignored. A repeated call replaces the handler subscription, so
+        /// Items_ItemChanged runs once per change.
         /// </summary>
         public void setRecommendation(WinOptaServices ser)
         {
             if (ser != null)
             {
                 services = ser;
+                services.Items.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(Items_ItemChanged);
                 services.Items.ItemChanged += new WinOptaCategoryItemChangedEventHandler(Items_ItemChanged);
                 setServicePerformanceItem();
                 calculateRecommendation();
