@@ -169,7 +169,8 @@ namespace WinOpta.Classes.Categories.Performance
                 Valuename = this.valuename,
                 Type = this.type,
                 OldValue = this.oldValue,
-                PreferencesMaskPos = this.preferencesMaskPos
+                PreferencesMaskPos = this.preferencesMaskPos,
+                preferencesMask = this.preferencesMask
             };
         }
 
