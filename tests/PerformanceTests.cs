@@ -54,6 +54,19 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void AnAreaAfterOneWithoutItemsIsStillCounted()
+		{
+			Registry.CurrentUser.CreateSubKey(Advanced).SetValue("NoNetCrawling", 0);
+			var items = new WinOptaPerformanceItems();
+			items.setSettingWizard(new WinOpta.Classes.Categories.SettingWizard.WinOptaSettingWizard(null, System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".xml")));
+
+			items.addVisualItem(NetworkSearchingRecommendation());
+
+			Assert.Equal(1, items.RecommendationsVisual);
+			Assert.Equal(1, items.RecommendedChanges);
+		}
+
+		[Fact]
 		public void ChangeNowToTheNoValueStateRemovesTheValue()
 		{
 			WinOptaPerformance performance = UpdatedPerformance();

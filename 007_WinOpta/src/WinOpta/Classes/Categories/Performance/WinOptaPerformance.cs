@@ -622,7 +622,7 @@ namespace WinOpta.Classes.Categories.Performance
                 // item makes the whole run report failure. Items that return null changed nothing
                 // and do not affect the flag.
                 m_OperationSucceeded = true;
-                foreach (PerformanceItem item in this.Items.BootItems)
+                foreach (PerformanceItem item in this.Items.BootItems ?? new List<PerformanceItem>())
                 {
                     // Service items are applied through their own type, so the service variant of
                     // ApplyRecommendation runs and not the one declared on PerformanceItem.
@@ -652,7 +652,7 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                 }
 
-                foreach (PerformanceItem item in this.Items.NetworkItems)
+                foreach (PerformanceItem item in this.Items.NetworkItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -676,7 +676,7 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                 }
 
-                foreach (PerformanceItem item in this.Items.NtfsItems)
+                foreach (PerformanceItem item in this.Items.NtfsItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -701,7 +701,7 @@ namespace WinOpta.Classes.Categories.Performance
                 }
 
                 // -------------- RAM
-                foreach (PerformanceItem item in this.Items.RamItems)
+                foreach (PerformanceItem item in this.Items.RamItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -726,7 +726,7 @@ namespace WinOpta.Classes.Categories.Performance
                 }
 
                 // -------------- System
-                foreach (PerformanceItem item in this.Items.SystemItems)
+                foreach (PerformanceItem item in this.Items.SystemItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -751,7 +751,7 @@ namespace WinOpta.Classes.Categories.Performance
                 }
 
                 // -------------- Visual
-                foreach (PerformanceItem item in this.Items.VisualItems)
+                foreach (PerformanceItem item in this.Items.VisualItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {

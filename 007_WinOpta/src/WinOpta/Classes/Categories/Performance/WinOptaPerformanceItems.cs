@@ -325,7 +325,7 @@ namespace WinOpta.Classes.Categories.Performance
 
             try
             {
-                foreach (PerformanceItem item in bootItems)
+                foreach (PerformanceItem item in bootItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -333,7 +333,7 @@ namespace WinOpta.Classes.Categories.Performance
                         recommendationsBoot++;
                     }
                 }
-                foreach (PerformanceItem item in networkItems)
+                foreach (PerformanceItem item in networkItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -341,7 +341,7 @@ namespace WinOpta.Classes.Categories.Performance
                         recommendationsNetwork++;
                     }
                 }
-                foreach (PerformanceItem item in ntfsItems)
+                foreach (PerformanceItem item in ntfsItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -349,7 +349,7 @@ namespace WinOpta.Classes.Categories.Performance
                         recommendationsNtfs++;
                     }
                 }
-                foreach (PerformanceItem item in ramItems)
+                foreach (PerformanceItem item in ramItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -357,7 +357,7 @@ namespace WinOpta.Classes.Categories.Performance
                         recommendationsRam++;
                     }
                 }
-                foreach (PerformanceItem item in systemItems)
+                foreach (PerformanceItem item in systemItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -365,7 +365,7 @@ namespace WinOpta.Classes.Categories.Performance
                         recommendationsSystem++;
                     }
                 }
-                foreach (PerformanceItem item in visualItems)
+                foreach (PerformanceItem item in visualItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -373,7 +373,7 @@ namespace WinOpta.Classes.Categories.Performance
                         recommendationsVisual++;
                     }
                 }
-                foreach (PerformanceItem item in problemItems)
+                foreach (PerformanceItem item in problemItems ?? new List<PerformanceItem>())
                 {
                     if (!item.IsOptimized() && !item.Ignored)
                     {
@@ -395,7 +395,7 @@ namespace WinOpta.Classes.Categories.Performance
         {
             try
             {
-                foreach (PerformanceItem item in bootItems)
+                foreach (PerformanceItem item in bootItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -404,7 +404,7 @@ namespace WinOpta.Classes.Categories.Performance
                         serItem.ServiceItem = realItem;
                     }
                 }
-                foreach (PerformanceItem item in networkItems)
+                foreach (PerformanceItem item in networkItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -413,7 +413,7 @@ namespace WinOpta.Classes.Categories.Performance
                         serItem.ServiceItem = realItem;
                     }
                 }
-                foreach (PerformanceItem item in ntfsItems)
+                foreach (PerformanceItem item in ntfsItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -422,7 +422,7 @@ namespace WinOpta.Classes.Categories.Performance
                         serItem.ServiceItem = realItem;
                     }
                 }
-                foreach (PerformanceItem item in ramItems)
+                foreach (PerformanceItem item in ramItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -431,7 +431,7 @@ namespace WinOpta.Classes.Categories.Performance
                         serItem.ServiceItem = realItem;
                     }
                 }
-                foreach (PerformanceItem item in systemItems)
+                foreach (PerformanceItem item in systemItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -440,7 +440,7 @@ namespace WinOpta.Classes.Categories.Performance
                         serItem.ServiceItem = realItem;
                     }
                 }
-                foreach (PerformanceItem item in visualItems)
+                foreach (PerformanceItem item in visualItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
@@ -449,7 +449,7 @@ namespace WinOpta.Classes.Categories.Performance
                         serItem.ServiceItem = realItem;
                     }
                 }
-                foreach (PerformanceItem item in problemItems)
+                foreach (PerformanceItem item in problemItems ?? new List<PerformanceItem>())
                 {
                     if (item is ServicePerformanceItem)
                     {
