@@ -262,6 +262,10 @@ namespace WinOpta.Classes.Categories.Startup
                     {
                         // Windows doesn't want us to have access to that object
                     }
+                    catch (System.Security.SecurityException)
+                    {
+                        // Windows doesn't want us to have access to that object
+                    }
                 }
             }
         }
@@ -336,6 +340,10 @@ namespace WinOpta.Classes.Categories.Startup
                     {
                         // Windows doesn't want us to have access to that object
                     }
+                    catch (System.Security.SecurityException)
+                    {
+                        // Windows doesn't want us to have access to that object
+                    }
                 }
             }
         }
@@ -386,6 +394,9 @@ namespace WinOpta.Classes.Categories.Startup
                     {
                     }
                     catch (IOException)
+                    {
+                    }
+                    catch (System.Security.SecurityException)
                     {
                     }
                 }
