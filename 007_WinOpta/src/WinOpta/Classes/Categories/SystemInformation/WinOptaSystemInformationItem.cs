@@ -297,9 +297,8 @@ public const string Win32_DiskDriveToDiskPartition = "Win32_DiskDriveToDiskParti
                 }
                 else if (tmp is Int64)
                 {
-                    // Int64 values are converted via UInt64, so a negative value would be shown as
-                    // a large unsigned number.
-                    return ((UInt64)tmp).ToString();
+                    // Int64 values are unboxed as Int64, so a negative value keeps its sign.
+                    return ((Int64)tmp).ToString();
                 }
 
                 return NotAvailable;
