@@ -31,6 +31,20 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void SecondUpdateListsEachLogicalDiskOnce()
+		{
+			WinOptaLogic.Language = new AbFlexTrans.AbFlexTrans().GetStandardLanguage();
+			var info = new WinOptaSystemInformation();
+			info.Update();
+			int disks = info.LogicalDisks.Count;
+
+			info.Update();
+
+			Assert.NotEqual(0, disks);
+			Assert.Equal(disks, info.LogicalDisks.Count);
+		}
+
+		[Fact]
 		public void SmartListsTheLogicalDisksWithoutThrowing()
 		{
 			Assert.NotNull(Smart.getLogicalDisks(false));

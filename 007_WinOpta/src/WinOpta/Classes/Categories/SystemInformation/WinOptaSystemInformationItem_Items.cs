@@ -41,6 +41,8 @@ namespace WinOpta.Classes.Categories.SystemInformation
             // model name in the second pass.
             List<LogicalDisk> logicalDisks = Smart.getLogicalDisks(false);
 
+            base.Clear();
+
             foreach (WinOptaSystemInformationItem.WMIObject tmp in wmiobjs)
             {
                 T copy = new T();
