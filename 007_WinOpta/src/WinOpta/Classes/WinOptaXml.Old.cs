@@ -26,6 +26,8 @@ namespace WinOpta.Classes
         internal static List<KeyValuePair<Type, string>> m_LinkedWinOptaCategoryItemCollectionTypeContainers = 
             new List<KeyValuePair<Type, string>>();
 
+        private static Dictionary<Type, XmlSerializer> m_SerializerCache = new Dictionary<Type, XmlSerializer>();
+
         /// <summary>
         /// Runs before any member is used, so the base assembly's item types are always linked.
         /// </summary>
@@ -57,6 +59,7 @@ namespace WinOpta.Classes
                 }
             }
             m_LinkedAssemblies.Add(assembly);
+            lock (m_SerializerCache) m_SerializerCache.Clear();
         }
 
         /// <summary>
@@ -67,14 +70,20 @@ namespace WinOpta.Classes
         {
             KeyValuePair<Type, string> pair = new KeyValuePair<Type, string>(type, propertyName);
             m_LinkedWinOptaCategoryItemCollectionTypeContainers.Add(pair);
+            lock (m_SerializerCache) m_SerializerCache.Clear();
         }
 
         /// <summary>
-        /// Builds a fresh serializer on every call, adding one array item entry per linked item
-        /// type to each registered container.
+        /// Builds a serializer per type, cached until more types or containers are linked, adding
+        /// one array item entry per linked item type to each registered container.
         /// </summary>
         static XmlSerializer XmlSerializer(Type type)
         {
+            XmlSerializer cached;
+            lock (m_SerializerCache)
+            {
+                if (m_SerializerCache.TryGetValue(type, out cached)) return cached;
+            }
             // With no containers registered, item subclasses are unknown to the serializer and
             // cannot be written polymorphically.
             if (m_LinkedWinOptaCategoryItemCollectionTypeContainers.Count > 0)
@@ -96,7 +105,9 @@ namespace WinOpta.Classes
                     else
                         ovrrides.Add(typeValue.Key, attrs);
                 }
-                return new XmlSerializer(type, ovrrides);
+                cached = new XmlSerializer(type, ovrrides);
+                lock (m_SerializerCache) m_SerializerCache[type] = cached;
+                return cached;
             }
             else
                 return new XmlSerializer(type);
