@@ -343,7 +343,7 @@ namespace WinOpta.GUI.Backup
       /// <summary>
       /// This runs on the worker thread, so RestoreStarted handlers are called off the UI thread
       /// and must marshal any UI work themselves. The handlers get true before the restore and
-      /// false after it; if Restore throws, false is never raised.
+      /// false after it; if Restore throws, the exception is caught and false is still raised.
       /// </summary>
       private void restore()
       {
@@ -351,7 +351,13 @@ namespace WinOpta.GUI.Backup
          {
             m_RestoreStarted(true);
          }
-         m_Item.Restore();
+         try
+         {
+            m_Item.Restore();
+         }
+         catch (Exception)
+         {
+         }
          if (m_RestoreStarted != null)
          {
             m_RestoreStarted(false);
