@@ -160,8 +160,8 @@ namespace WinOpta.GUI.Categories.Customize
                 {
                     groupBox_Message.Enabled = true;
 
-                    object l = legalnoticecaption.getValue();
-                    object t = legalnoticetext.getValue();
+                    object l = legalnoticecaption.getValue() ?? "";
+                    object t = legalnoticetext.getValue() ?? "";
                     if (l.ToString().Length > 0 && t.ToString().Length > 0)
                     {
                         string test1 = legalnoticecaption.getValue().ToString();
@@ -185,12 +185,12 @@ namespace WinOpta.GUI.Categories.Customize
                     // This raises CheckedChanged while initial is still true. That enables or
                     // disables the login boxes without queuing a change.
                     checkEdit_AutoLogin.Checked = autoAdminLogon.activated();
-                    textBox_Username.Text = defaultUserName.getValue().ToString();
-                    textBox_pw.Text = defaultPassword.getValue().ToString();
+                    textBox_Username.Text = (defaultUserName.getValue() ?? "").ToString();
+                    textBox_pw.Text = (defaultPassword.getValue() ?? "").ToString();
                     // Both boxes get the stored password, so the match indicator starts as a
                     // match.
-                    textBox_pw2.Text = defaultPassword.getValue().ToString();
-                    textBox_domainname.Text = defaultDomainName.getValue().ToString();
+                    textBox_pw2.Text = (defaultPassword.getValue() ?? "").ToString();
+                    textBox_domainname.Text = (defaultDomainName.getValue() ?? "").ToString();
                 }
 
                 // This is cleared only after every control has been filled, so loading the values
