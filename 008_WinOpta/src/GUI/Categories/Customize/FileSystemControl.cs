@@ -170,9 +170,9 @@ namespace WinOpta.GUI.Categories.Customize
                 if (!string.IsNullOrEmpty(app))
                 {
                     textEdit_Programm.Text = app;
-                    // The picked path is passed with " %1" appended, the same form as the Notepad
-                    // command.
-                    string command = app + " %1";
+                    // The picked path is quoted and passed with " %1" appended, the same form as the
+                    // Notepad command.
+                    string command = "\"" + app + "\" %1";
                     OnChange(openFilesWithoutExtension, openFilesWithoutExtension.getValue(), command, true);
                 }
             }
