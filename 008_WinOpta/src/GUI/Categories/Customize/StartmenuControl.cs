@@ -206,9 +206,9 @@ namespace WinOpta.GUI.Categories.Customize
             {
                 if (checkEdit_DragDrop.Checked)
                 {
-                    // Values are compared as strings. NoChangeStartMenu is rewritten only when it
-                    // reads exactly "0".
-                    if (noChangeStartMenu.getValue().ToString() == "0")
+                    // Values are compared as strings. NoChangeStartMenu is rewritten whenever it
+                    // does not read exactly "1".
+                    if (noChangeStartMenu.getValue().ToString() != "1")
                     {
                         OnChange(noChangeStartMenu, 0, 1, true);
                     }
