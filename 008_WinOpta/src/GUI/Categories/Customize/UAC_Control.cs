@@ -155,13 +155,19 @@ namespace WinOpta.GUI.Categories.Customize
                         groupBox_UACBehaivor.Enabled = true;
                         radioGroup_Useraccount.Enabled = true;
 
-                        int uac = (int)uacUserBehavior.getValue();
-                        // The user group lists value 1 first and value 0 second, so the stored
-                        // value and the index are swapped.
-                        if (uac == 0)
-                            radioGroup_Useraccount.SelectedIndex = 1;
-                        if (uac == 1)
-                            radioGroup_Useraccount.SelectedIndex = 0;
+                        try
+                        {
+                            int uac = (int)uacUserBehavior.getValue();
+                            // The user group lists value 1 first and value 0 second, so the stored
+                            // value and the index are swapped.
+                            if (uac == 0)
+                                radioGroup_Useraccount.SelectedIndex = 1;
+                            if (uac == 1)
+                                radioGroup_Useraccount.SelectedIndex = 0;
+                        }
+                        catch (Exception)
+                        {
+                        }
 
                     }
 
