@@ -420,6 +420,11 @@ namespace WinOpta.GUI.Categories.Performance
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                reference.ItemChanged -= new Classes.Base.WinOptaCategoryItemChangedEventHandler(item_ItemChanged);
+                WinOptaTray.languageChanged -= new LanguageChanged(setLanguage);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
