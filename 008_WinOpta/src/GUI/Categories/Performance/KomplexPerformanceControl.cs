@@ -35,6 +35,7 @@ namespace WinOpta.GUI.Categories.Performance
                 // The control subscribes to the static language event so all its text follows a
                 // language switch.
                 WinOptaTray.languageChanged += new LanguageChanged(setLanguage);
+                this.Disposed += new EventHandler(KomplexPerformanceControl_Disposed);
 
                 try
                 {
@@ -51,6 +52,15 @@ namespace WinOpta.GUI.Categories.Performance
         }
 
         ~KomplexPerformanceControl()
+        {
+            if (this.reference != null)
+            {
+                this.reference.ItemChanged -= new Classes.Base.WinOptaCategoryItemChangedEventHandler(reference_ItemChanged);
+            }
+            WinOptaTray.languageChanged -= new LanguageChanged(setLanguage);
+        }
+
+        private void KomplexPerformanceControl_Disposed(object sender, EventArgs e)
         {
             this.reference.ItemChanged -= new Classes.Base.WinOptaCategoryItemChangedEventHandler(reference_ItemChanged);
             WinOptaTray.languageChanged -= new LanguageChanged(setLanguage);
