@@ -40,6 +40,7 @@ namespace WinOpta.GUI.Categories.Performance
                 reference.ItemChanged += new WinOptaCategoryItemChangedEventHandler(update);
           
                 WinOptaTray.languageChanged += new LanguageChanged(setLanguage);
+                this.Disposed += delegate { reference.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(update); WinOptaTray.languageChanged -= new LanguageChanged(setLanguage); };
                 // Any failure during the first text fill is swallowed, so the card keeps its
                 // designer texts.
                 try
@@ -61,7 +62,8 @@ namespace WinOpta.GUI.Categories.Performance
         /// </summary>
         ~SimplePerformanceControl()
         {
-            reference.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(update);
+            if (reference != null)
+                reference.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(update);
             WinOptaTray.languageChanged -= new LanguageChanged(setLanguage);
         }
 
