@@ -42,6 +42,7 @@ namespace WinOpta.GUI.Categories.Performance
         {
             InitializeComponent();
             WinOptaTray.languageChanged += new LanguageChanged(setLanguage);
+            this.Disposed += delegate { WinOptaTray.languageChanged -= new LanguageChanged(setLanguage); };
             // A failing language lookup during construction is swallowed, and the designer texts
             // stay.
             try { setLanguage(); }
