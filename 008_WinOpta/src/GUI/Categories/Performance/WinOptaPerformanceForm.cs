@@ -88,6 +88,7 @@ namespace WinOpta.GUI.Categories.Performance
     /// </summary>
     protected override void Unlink()
     {
+      releasePerformanceDetails();
       m_Performance.Items.ItemAdded -= new WinOptaCategoryItemsEventHandler(Items_ItemAdded);
       m_Performance.Items.ItemRemoved -= new WinOptaCategoryItemsEventHandler(Items_ItemRemoved);
       m_Performance.Items.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(Items_ItemChanged);
@@ -612,7 +613,24 @@ namespace WinOpta.GUI.Categories.Performance
       xtraTabControl1.SelectedTabPage = xtraTabPage_Main;
       selectedPage = SelectedPage.Main;
 
-      xtraScrollableControl2.Controls.Clear();
+      releasePerformanceDetails();
+      while (xtraScrollableControl2.Controls.Count > 0)
+        xtraScrollableControl2.Controls[0].Dispose();
+    }
+
+    private void releasePerformanceDetails()
+    {
+      foreach (Control control in xtraScrollableControl2.Controls)
+      {
+        if (control is SimplePerformanceControl)
+        {
+          m_Performance.Items.ItemChanged -= ((SimplePerformanceControl)control).update;
+        }
+        else if (control is KomplexPerformanceControl)
+        {
+          m_Performance.Items.ItemChanged -= ((KomplexPerformanceControl)control).update;
+        }
+      }
     }
 
     /// <summary>
@@ -634,8 +652,8 @@ namespace WinOpta.GUI.Categories.Performance
         {
           SimplePerformanceControl performanceControl = new SimplePerformanceControl(pI, m_Performance.SettingWizard, optimizeOnly);
           xtraScrollableControl2.Controls.Add(performanceControl);
-          // These subscriptions are not removed when the container is cleared. Every rebuild adds
-          // another set of handlers to the item collection.
+          // These subscriptions are removed again by releasePerformanceDetails before the controls
+          // are disposed on the way back to the main page.
           m_Performance.Items.ItemChanged += performanceControl.update;
           performanceControl.Appearance.BackColor = System.Drawing.Color.Transparent;
           performanceControl.Appearance.Options.UseBackColor = true;
@@ -741,21 +759,21 @@ namespace WinOpta.GUI.Categories.Performance
         {
           optimizing = true;
 
-          // The loading indicator is set directly from the worker thread, not through Invoke,
-          // unlike the buttons below.
-          toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
-          toolStripButton_Loading.Visible = true;
-
+          // The loading indicator is set through Invoke, like the buttons.
           if (InvokeRequired)
           {
             Invoke((MethodInvoker)delegate
             {
+              toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+              toolStripButton_Loading.Visible = true;
               commandLink_performAllRecommended.Enabled = false;
               commandLink2.Enabled = false;
             });
           }
           else
           {
+            toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+            toolStripButton_Loading.Visible = true;
             commandLink_performAllRecommended.Enabled = false;
             commandLink2.Enabled = false;
           }
@@ -815,13 +833,12 @@ namespace WinOpta.GUI.Categories.Performance
             UpdateButtons(m_Performance.Items);
           }
 
-          toolStripButton_Loading.Visible = false;
-
           optimizing = false;
         } 
       }
       catch (InvalidOperationException)
-      {        
+      {
+        optimizing = false;
       }
       catch (Exception)
       {
@@ -881,19 +898,20 @@ namespace WinOpta.GUI.Categories.Performance
         {
           optimizing = true;
 
-          toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
-          toolStripButton_Loading.Visible = true;
-
           if (InvokeRequired)
           {
             Invoke((MethodInvoker)delegate
             {
+              toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+              toolStripButton_Loading.Visible = true;
               commandLink_performAllRecommended.Enabled = false;
               commandLink2.Enabled = false;
             });
           }
           else
           {
+            toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+            toolStripButton_Loading.Visible = true;
             commandLink_performAllRecommended.Enabled = false;
             commandLink2.Enabled = false;
           }
@@ -946,13 +964,12 @@ namespace WinOpta.GUI.Categories.Performance
             });
           }
 
-          toolStripButton_Loading.Visible = false;
-
           optimizing = false;
         }
       }
       catch (InvalidOperationException)
       {
+        optimizing = false;
       }
       catch (Exception)
       {
