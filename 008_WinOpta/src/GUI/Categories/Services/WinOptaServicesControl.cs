@@ -340,9 +340,11 @@ namespace WinOpta.GUI.Categories.Services
 
 		private void ItemAdd(WinOptaServiceItemControl itemControl)
 		{
+			bool updating = false;
 			try
 			{
 				layoutControl1.BeginUpdate();
+				updating = true;
 
 				int itemCount = layoutControl1.Items.ItemCount;
 				// Items go 150 to a group by the layout's total item count; e.g. 320 items give
@@ -365,6 +367,7 @@ namespace WinOpta.GUI.Categories.Services
         itemControl.Tag = item;
         itemControl.ControlItemChanged += new EventHandler(ItemControl_ControlItemChanged);
 				layoutControl1.EndUpdate();
+				updating = false;
 				lock (m_Items)
 				{
 					m_Items.Add(item);
@@ -375,11 +378,16 @@ namespace WinOpta.GUI.Categories.Services
 			}
 			catch (DevExpress.XtraLayout.LayoutControlInternalException)
 			{
+				if (updating) { updating = false; layoutControl1.EndUpdate(); }
         // A layout internal exception here is treated as a name clash: "1" is appended to the
         // control name and the add is retried. The retry has no limit, so a failure that persists
         // recurses until the stack runs out.
         itemControl.Name = itemControl.Name + "1";
         ItemAdd(itemControl);
+			}
+			finally
+			{
+				if (updating) layoutControl1.EndUpdate();
 			}
 		}
 
