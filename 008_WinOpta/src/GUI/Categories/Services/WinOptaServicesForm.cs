@@ -274,19 +274,20 @@ namespace WinOpta.GUI.Categories.Services
             this.optimizing = true;
             try
             {
-                this.toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
-                this.toolStripButton_Loading.Visible = true;
-
                 if (this.InvokeRequired)
                 {
                     this.Invoke((System.Windows.Forms.MethodInvoker)(() =>
                     {
+                        this.toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+                        this.toolStripButton_Loading.Visible = true;
                         this.btnPerformRecommendedChanges.Enabled = false;
                         this.radioGroup_Filter.Enabled = false;
                     }));
                 }
                 else
                 {
+                    this.toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+                    this.toolStripButton_Loading.Visible = true;
                     this.btnPerformRecommendedChanges.Enabled = false;
                     this.radioGroup_Filter.Enabled = false;
                 }
@@ -351,11 +352,11 @@ namespace WinOpta.GUI.Categories.Services
                     this.UpdateButtonsAccordingToItemsState();
                 }
 
-                this.toolStripButton_Loading.Visible = false;
                 this.optimizing = false;
             }
             catch (InvalidOperationException ex)
             {
+                this.optimizing = false;
             }
             catch (Exception exc)
             {
