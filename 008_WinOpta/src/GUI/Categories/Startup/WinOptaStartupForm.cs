@@ -276,12 +276,11 @@ namespace WinOpta.GUI.Categories.Startup {
 
             // The loading indicator is reused with the "working" caption while recommendations are
             // applied.
-            this.toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
-            this.toolStripButton_Loading.Visible = true;
-
             if (this.InvokeRequired) {
                 if (method == null) {
                     method = delegate {
+                        this.toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+                        this.toolStripButton_Loading.Visible = true;
                         this.btnPerformRecommendedChanges.Enabled = false;
                         this.btnNew.Enabled = false;
                     };
@@ -289,6 +288,8 @@ namespace WinOpta.GUI.Categories.Startup {
                 this.Invoke(method);
             }
             else {
+                this.toolStripButton_Loading.Text = WinOptaTray.Language.GetEntry("WinOpta.Services.Working");
+                this.toolStripButton_Loading.Visible = true;
                 this.btnPerformRecommendedChanges.Enabled = false;
                 this.btnNew.Enabled = false;
             }
@@ -337,8 +338,6 @@ namespace WinOpta.GUI.Categories.Startup {
             else {
                 this.UpdateButtons(m_Startup.Items);
             }
-
-            this.toolStripButton_Loading.Visible = false;
         }
 
         private void InitializeComponent() {
