@@ -320,13 +320,13 @@ namespace Controller
                             {
 
                                 
-                                string physicalID = (partitions[Logical.DeviceID] as string);
+                                string physicalID = partitions[Logical.DeviceID];
 
 
                                 if (logicals.ContainsKey(physicalID))
                                 {
                                    
-                                    string LogicalID = (logicals[physicalID] as string);
+                                    string LogicalID = logicals[physicalID];
                                     Drive ld = drives.Find(x => x.DeviceID.Equals(LogicalID));
                                     if (ld != null)
                                     {

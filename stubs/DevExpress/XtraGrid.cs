@@ -162,13 +162,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			DataGridViewRow row = GridControl.CurrentRow;
 			return row == null ? null : row.DataBoundItem;
 		}
-
-		/// <summary>The focused row's index in the data source, or -1.</summary>
-		public int GetFocusedDataSourceRowIndex()
-		{
-			DataGridViewRow row = GridControl.CurrentRow;
-			return row == null ? -1 : row.Index;
-		}
 	}
 }
 

@@ -164,17 +164,7 @@ namespace WinOpta.GUI.Categories.Customize
                     object t = legalnoticetext.getValue() ?? "";
                     if (l.ToString().Length > 0 && t.ToString().Length > 0)
                     {
-                        string test1 = legalnoticecaption.getValue().ToString();
-                        string test2 = legalnoticetext.getValue().ToString();
                         checkEdit_StartupMessage.Checked = true;
-                    }
-                    else if (l.ToString().Length > 0)
-                    {
-                        string test1 = legalnoticecaption.getValue().ToString();
-                    }
-                    else if (t.ToString().Length > 0)
-                    {
-                        string test2 = legalnoticetext.getValue().ToString();
                     }
                 }
 

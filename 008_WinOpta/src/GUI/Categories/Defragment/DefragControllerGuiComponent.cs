@@ -251,16 +251,14 @@ namespace WinOpta.GUI.Categories.Defragment {
                 stopClicked = false;
                 // The other buttons wait for DefragmentationStarted to be called back.
                 commandLink_Stop.Enabled = true;
-                int i = grdViewDrives.GetFocusedDataSourceRowIndex();
-                object singleFocusdRow = grdViewDrives.GetFocusedRow();
+                object focusedRow = grdViewDrives.GetFocusedRow();
                 // With no focused row, volume is null and the next line throws. An empty
                 // DriveLetter throws on [0]. The catch below swallows both, so no start event is
                 // raised, but Stop stays enabled.
-                VolumeInfoForIdentification volume = (VolumeInfoForIdentification)singleFocusdRow;
-                string ss = volume.DriveLetter;
+                VolumeInfoForIdentification volume = (VolumeInfoForIdentification)focusedRow;
+                string driveLetter = volume.DriveLetter;
                 // Only the first character is kept, lowercased: "C:" gives 'c'.
-                char s = ss.ToLower()[0];
-                driveDefrag = s;
+                driveDefrag = driveLetter.ToLower()[0];
                 // The end time is 24 hours from now, so a start at 10:00 gives 10:00 the next day.
                 DateTime end =  DateTime.Now+new TimeSpan (0, 24, 0, 0);
                 this.InvokeStartDefragmentationEvent(driveDefrag, end);

@@ -129,7 +129,7 @@ namespace WinOpta.GUI.Categories.Performance
                             // The count is prefixed with no separator. For 3, the result is "3"
                             // followed directly by the entry text, so any space must be part of
                             // the entry.
-                            labelControl_Recommendation.Text = ((int)value) + WinOptaTray.Language.GetEntry("WinOpta.Performance.RecommendedChanges");
+                            labelControl_Recommendation.Text = value + WinOptaTray.Language.GetEntry("WinOpta.Performance.RecommendedChanges");
                             pictureBox_Icon.Image = global::WinOpta.Properties.Resources.no;
                         }
                         catch (Exception)

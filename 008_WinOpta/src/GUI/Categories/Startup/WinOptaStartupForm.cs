@@ -543,8 +543,6 @@ namespace WinOpta.GUI.Categories.Startup {
         }
 
         private void UpdateButtons(WinOptaStartupItems items) {
-            int count = items.Count;
-
             this.lblRegistry.Text = string.Format("{0} {1}\r\n{2} {3}", items.RegistryEntries, WinOptaTray.Language.GetEntry("WinOpta.StartUp.Entries_in_the_Registry"), items.RegistryEntriesActivated, WinOptaTray.Language.GetEntry("WinOpta.StartUp.Are_activated"));
             // The autostart-folder count is not stored but derived as every entry that is not a
             // registry entry. For example, 8 items with 5 registry entries gives 3 folder entries.

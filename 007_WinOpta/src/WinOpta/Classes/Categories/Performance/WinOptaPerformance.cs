@@ -640,12 +640,9 @@ namespace WinOpta.Classes.Categories.Performance
                     {
                         // A null result means the item made no change. It is then neither backed
                         // up nor counted in the success flag.
-                        WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                        if (perfomanceCategoryItem != null)
+                        WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                        if (performanceItem != null)
                         {
-                            // The `as` cast does not change the reference, because the value
-                            // already has this type.
-                            WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                             changedItems.Add(performanceItem);
                             m_OperationSucceeded &= item.OperationSucceeded;
                         }
@@ -666,10 +663,9 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                     else
                     {
-                        WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                        if (perfomanceCategoryItem != null)
+                        WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                        if (performanceItem != null)
                         {
-                            WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                             changedItems.Add(performanceItem);
                             m_OperationSucceeded &= item.OperationSucceeded;
                         }
@@ -690,10 +686,9 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                     else
                     {
-                        WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                        if (perfomanceCategoryItem != null)
+                        WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                        if (performanceItem != null)
                         {
-                            WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                             changedItems.Add(performanceItem);
                             m_OperationSucceeded &= item.OperationSucceeded;
                         }
@@ -715,10 +710,9 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                     else
                     {
-                        WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                        if (perfomanceCategoryItem != null)
+                        WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                        if (performanceItem != null)
                         {
-                            WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                             changedItems.Add(performanceItem);
                             m_OperationSucceeded &= item.OperationSucceeded;
                         }
@@ -740,10 +734,9 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                     else
                     {
-                        WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                        if (perfomanceCategoryItem != null)
+                        WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                        if (performanceItem != null)
                         {
-                            WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                             changedItems.Add(performanceItem);
                             m_OperationSucceeded &= item.OperationSucceeded;
                         }
@@ -765,10 +758,9 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                     else
                     {
-                        WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                        if (perfomanceCategoryItem != null)
+                        WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                        if (performanceItem != null)
                         {
-                            WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                             changedItems.Add(performanceItem);
                             m_OperationSucceeded &= item.OperationSucceeded;
                         }
@@ -826,10 +818,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }
@@ -851,10 +842,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }
@@ -876,10 +866,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }
@@ -902,10 +891,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }
@@ -928,10 +916,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }
@@ -954,10 +941,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }
@@ -979,10 +965,9 @@ namespace WinOpta.Classes.Categories.Performance
                             }
                             else
                             {
-                                WinOpta.Classes.Base.WinOptaCategoryItem perfomanceCategoryItem = item.ApplyRecommendation();
-                                if (perfomanceCategoryItem != null)
+                                WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = item.ApplyRecommendation();
+                                if (performanceItem != null)
                                 {
-                                    WinOpta.Classes.Base.WinOptaCategoryItem performanceItem = perfomanceCategoryItem as WinOpta.Classes.Base.WinOptaCategoryItem;
                                     changedItems.Add(performanceItem);
                                     m_OperationSucceeded &= item.OperationSucceeded;
                                 }

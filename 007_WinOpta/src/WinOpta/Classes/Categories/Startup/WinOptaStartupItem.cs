@@ -734,8 +734,7 @@ namespace WinOpta.Classes.Categories.Startup
             // passes.
             RegistryKey key = root.CreateSubKey(path, RegistryKeyPermissionCheck.ReadSubTree);
             object val = key.GetValue(name);
-            bool result = (null == val);
-            return result;
+            return null == val;
         }
         private static void CreateRegistryEntry(RegistryKey root, string keyPath, string valName, string valValue)
         {
@@ -1029,8 +1028,7 @@ namespace WinOpta.Classes.Categories.Startup
         {
             // Special values are space-separated lists, so a path with a space would be split into
             // several entries.
-            bool result = !path.Contains(" ");
-            return result;
+            return !path.Contains(" ");
         }
         private static void InsertToRegistryArray(RegistryKey root, string keyName, string keyValue, string value)
         {

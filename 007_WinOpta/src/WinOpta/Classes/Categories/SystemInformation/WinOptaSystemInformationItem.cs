@@ -292,8 +292,7 @@ public const string Win32_DiskDriveToDiskPartition = "Win32_DiskDriveToDiskParti
                 }
                 else if (tmp is UInt64)
                 {
-                    UInt64 tmp2 = (UInt64)tmp;
-                    return tmp2.ToString();
+                    return ((UInt64)tmp).ToString();
                 }
                 else if (tmp is Int64)
                 {

@@ -44,7 +44,7 @@ namespace WinOpta.Classes.Categories.SystemInformation
 
             // Name is taken from the first processor only. If there are no Win32_Processor
             // results, the index throws.
-            this[Name] = String.Format("{0} {1}", (String)((WMIObject)processors[0])["Caption"], (String)((WMIObject)processors[0])["Manufacturer"]);
+            this[Name] = String.Format("{0} {1}", (String)processors[0]["Caption"], (String)processors[0]["Manufacturer"]);
 
             System.Collections.Generic.List<string> kernels = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> cores = new System.Collections.Generic.List<string>();
