@@ -82,7 +82,7 @@ namespace System.ServiceProcess
 				{
 					ServiceControllerStatus status;
 					if (!States.TryGetValue(m_Name, out status))
-						States[m_Name] = status = Convert.ToInt32(start) == 2 ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+						States[m_Name] = status = Convert.ToInt32(start) == (int)ServiceStartMode.Automatic ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
 					return status;
 				}
 			}
@@ -91,7 +91,7 @@ namespace System.ServiceProcess
 		/// <summary>Refuses a disabled (Start 4) or running service with the errors Windows gives.</summary>
 		public void Start()
 		{
-			if (Convert.ToInt32(Value("Start")) == 4)
+			if (Convert.ToInt32(Value("Start")) == (int)ServiceStartMode.Disabled)
 				throw new InvalidOperationException("Cannot start service " + m_Name + " on computer '.'.",
 					new Win32Exception(1058, "The service cannot be started, either because it is disabled or because it has no enabled devices associated with it."));
 			Change(ServiceControllerStatus.Running, "Cannot start service " + m_Name + " on computer '.'.",

@@ -15,12 +15,12 @@ namespace WinOpta.Classes.Base
     public abstract class WinOptaCategoryItem
     {
         /// <summary>
-        /// Minus two is the default, matching DefaultValue.
+        /// NotLoaded is the default, matching DefaultValue.
         /// </summary>
-        private int m_UserRating = -2;
+        private int m_UserRating = (int)WinOptaUserRatingValue.NotLoaded;
 
         [XmlIgnore]
-        [DefaultValue(-2)]
+        [DefaultValue((int)WinOptaUserRatingValue.NotLoaded)]
         public int UserRating
         {
             get { return m_UserRating; }

@@ -147,14 +147,14 @@ namespace WinOpta.GUI.Categories.Services
 
 
         /// <summary>
-        /// Only ItemsState values 0 and 2 enable the perform button and the filter; every other
+        /// Only the ItemsState values Normal and UpdatingRating enable the perform button and the filter; every other
         /// state disables them. It also hides the loading indicator.
         /// </summary>
         private void UpdateButtonsAccordingToItemsState()
         {
             int state = (int)this.m_Services.Items.ItemsState; 
 
-            bool enableButtons = (state == 0 || state == 2 );
+            bool enableButtons = (state == (int)WinOptaCategoryItemsBase.ItemsStateEnum.Normal || state == (int)WinOptaCategoryItemsBase.ItemsStateEnum.UpdatingRating);
             this.btnPerformRecommendedChanges.Enabled = this.m_Services.Items.RecommendedChanges > 0 && enableButtons && !itemShowing;
             this.radioGroup_Filter.Enabled = enableButtons;
             this.toolStripButton_Loading.Visible = false;

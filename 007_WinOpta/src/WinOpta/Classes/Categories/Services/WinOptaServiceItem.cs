@@ -66,10 +66,10 @@ namespace WinOpta.Classes.Categories.Services
                     return;
 
                 Description = key.GetValue("Description") as string;
-                int start = Convert.ToInt32(key.GetValue("Start", 3));
-                if (start == 2)
+                int start = Convert.ToInt32(key.GetValue("Start", (int)System.ServiceProcess.ServiceStartMode.Manual));
+                if (start == (int)System.ServiceProcess.ServiceStartMode.Automatic)
                     ServiceStartMode = Convert.ToInt32(key.GetValue("DelayedAutostart", 0)) == 1 ? StartMode.AutoDelayed : StartMode.Auto;
-                else if (start == 4)
+                else if (start == (int)System.ServiceProcess.ServiceStartMode.Disabled)
                     ServiceStartMode = StartMode.Disabled;
             }
         }
@@ -202,11 +202,11 @@ namespace WinOpta.Classes.Categories.Services
         {
             int start;
             if (mode == StartMode.Auto || mode == StartMode.AutoDelayed)
-                start = 2;
+                start = (int)System.ServiceProcess.ServiceStartMode.Automatic;
             else if (mode == StartMode.Manual)
-                start = 3;
+                start = (int)System.ServiceProcess.ServiceStartMode.Manual;
             else if (mode == StartMode.Disabled)
-                start = 4;
+                start = (int)System.ServiceProcess.ServiceStartMode.Disabled;
             else
                 return false;
 
@@ -215,7 +215,7 @@ namespace WinOpta.Classes.Categories.Services
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServicesKey + ServiceName, true))
                 {
                     key.SetValue("Start", start, RegistryValueKind.DWord);
-                    if (start == 2)
+                    if (start == (int)System.ServiceProcess.ServiceStartMode.Automatic)
                         key.SetValue("DelayedAutostart", mode == StartMode.AutoDelayed ? 1 : 0, RegistryValueKind.DWord);
                 }
             }
