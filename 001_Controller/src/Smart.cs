@@ -421,9 +421,9 @@ namespace Controller
         /// </summary>
         private static Dictionary<string, string> getLogicalDrivesFromDiskPartitions()
         {
-            ManagementObjectSearcher searchrLogicalToPartition = new ManagementObjectSearcher(@"\\.\ROOT\CIMV2", @"SELECT * FROM Win32_LogicalDiskToPartition");
+            ManagementObjectSearcher logicalToPartitionSearcher = new ManagementObjectSearcher(@"\\.\ROOT\CIMV2", @"SELECT * FROM Win32_LogicalDiskToPartition");
             Dictionary<string, string> results = new Dictionary<string, string>();
-            foreach (ManagementObject logicalToPartition in searchrLogicalToPartition.Get())
+            foreach (ManagementObject logicalToPartition in logicalToPartitionSearcher.Get())
             {
                 try
                 {
@@ -482,7 +482,7 @@ namespace Controller
                     MatchCollection matches = new Regex(@"PHYSICALDRIVE(?<DiskNumber>\d+)", RegexOptions.IgnoreCase).Matches(drive);
 
                     string diskNumber = null;
-                    string partionNumber = null;
+                    string partitionNumber = null;
 
                     if (matches.Count > 0 && matches[0].Groups.Count > 0)
                     {
@@ -491,9 +491,9 @@ namespace Controller
                     matches = r.Matches(partition);
                     if (matches.Count > 0 && matches[0].Groups.Count > 0)
                     {
-                        partionNumber = matches[0].Groups["DiskNumber"].ToString();
+                        partitionNumber = matches[0].Groups["DiskNumber"].ToString();
                     }
-                    if (!string.IsNullOrEmpty(diskNumber) && !string.IsNullOrEmpty(partionNumber))
+                    if (!string.IsNullOrEmpty(diskNumber) && !string.IsNullOrEmpty(partitionNumber))
                     {
                         Regex numberRegex = new Regex(@"(?<DiskNumber>\d+)$");
                         matches = numberRegex.Matches(diskNumber);
@@ -502,9 +502,9 @@ namespace Controller
                             diskNumber = matches[0].Groups["DiskNumber"].ToString();
                         }
                     }
-                    if (!string.IsNullOrEmpty(diskNumber) && !string.IsNullOrEmpty(partionNumber))
+                    if (!string.IsNullOrEmpty(diskNumber) && !string.IsNullOrEmpty(partitionNumber))
                     {
-                        results.Add(partionNumber, diskNumber);
+                        results.Add(partitionNumber, diskNumber);
                     }
                 }
                 catch (Exception ex)

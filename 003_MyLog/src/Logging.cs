@@ -9,7 +9,7 @@ namespace MyLog
         /// Static, so the reset happens once per process.
         /// </summary>
         private static bool firstStart  = true;
-        private static string path2 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
+        private static string logFilePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
             "\\Obrotia\\PCFresh\\MyLog.txt";
 
         public static void LogE(string logEntry)
@@ -21,12 +21,12 @@ namespace MyLog
                     // Cleared before the delete so a failed delete is not retried; later calls
                     // append to the old file instead of losing every entry.
                     firstStart = false;
-                    if (File.Exists(path2))
-                        File.Delete(path2);
+                    if (File.Exists(logFilePath))
+                        File.Delete(logFilePath);
                 }
                 // AppendAllText adds no line break itself.
                 logEntry += Environment.NewLine;
-                File.AppendAllText(path2, logEntry);
+                File.AppendAllText(logFilePath, logEntry);
             }
             catch (Exception ex)
             {

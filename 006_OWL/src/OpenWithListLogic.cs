@@ -12,7 +12,7 @@ namespace OWL
     public class OpenWithListLogic
     {
         private System.ComponentModel.BackgroundWorker _backgroundWorker = null;
-        private System.ComponentModel.BackgroundWorker _cleaningBackkgroundWorker = null;
+        private System.ComponentModel.BackgroundWorker _cleaningBackgroundWorker = null;
         private List<FileExtensionEntry> _entries = null;
         public List<FileExtensionEntry> Entries
         {
@@ -656,24 +656,24 @@ namespace OWL
         /// </summary>
         public void Clean()
         {
-            if (_cleaningBackkgroundWorker == null)
+            if (_cleaningBackgroundWorker == null)
             {
-                _cleaningBackkgroundWorker = new System.ComponentModel.BackgroundWorker();
-                _cleaningBackkgroundWorker.WorkerSupportsCancellation = true;
-                _cleaningBackkgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(_cleaningBackkgroundWorker_DoWork);
-                _cleaningBackkgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(_cleaningBackkgroundWorker_RunWorkerCompleted);
+                _cleaningBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+                _cleaningBackgroundWorker.WorkerSupportsCancellation = true;
+                _cleaningBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(_cleaningBackgroundWorker_DoWork);
+                _cleaningBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(_cleaningBackgroundWorker_RunWorkerCompleted);
             }
 
-            if (_cleaningBackkgroundWorker.IsBusy == false)
+            if (_cleaningBackgroundWorker.IsBusy == false)
             {
-                _cleaningBackkgroundWorker.RunWorkerAsync();
+                _cleaningBackgroundWorker.RunWorkerAsync();
             }
         }
         /// <summary>
         /// Two passes: first collect every backup item without changing anything, then store them
         /// all before any entry is cleaned, so an undo covers the whole run.
         /// </summary>
-        void _cleaningBackkgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        void _cleaningBackgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             List<WinOpta.Classes.Base.WinOptaCategoryItem> items = new List<WinOpta.Classes.Base.WinOptaCategoryItem>();
             if (Entries != null && Entries.Count > 0)
@@ -681,7 +681,7 @@ namespace OWL
                 //First we have to retrieve all possible Backupentries in order to perform an undo
                 foreach (FileExtensionEntry entry in Entries)
                 {
-                    if (_cleaningBackkgroundWorker.CancellationPending)
+                    if (_cleaningBackgroundWorker.CancellationPending)
                     {
                         e.Cancel = true;
                         return;
@@ -712,7 +712,7 @@ namespace OWL
                 {
                     // Cancelling during this pass leaves some entries cleaned and others not,
                     // though all were already backed up.
-                    if (_cleaningBackkgroundWorker.CancellationPending)
+                    if (_cleaningBackgroundWorker.CancellationPending)
                     {
                         e.Cancel = true;
                         return;
@@ -724,7 +724,7 @@ namespace OWL
         }
 
         public event EventHandler FinishedCleaning;
-        void _cleaningBackkgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        void _cleaningBackgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             if (FinishedCleaning != null)
             {
@@ -743,10 +743,10 @@ namespace OWL
             {
                 _backgroundWorker.CancelAsync();
             }
-            if (_cleaningBackkgroundWorker == null == false &&
-                _cleaningBackkgroundWorker.IsBusy)
+            if (_cleaningBackgroundWorker == null == false &&
+                _cleaningBackgroundWorker.IsBusy)
             {
-                _cleaningBackkgroundWorker.CancelAsync();
+                _cleaningBackgroundWorker.CancelAsync();
             }
         }
 

@@ -18,23 +18,23 @@ namespace OWL
                 // arguments keeps a quote inside the arguments until trimmed below.
                 string tpath = path.Trim(new char[] { '"' });
                 tpath = tpath.Trim(new char[] { ' ' });
-                int in1 = tpath.IndexOf(".exe", StringComparison.InvariantCultureIgnoreCase);
-                if (in1 > -1 &&
-                    in1 + 4 != tpath.Length)
+                int exeIndex = tpath.IndexOf(".exe", StringComparison.InvariantCultureIgnoreCase);
+                if (exeIndex > -1 &&
+                    exeIndex + 4 != tpath.Length)
                 {
-                    newPath = tpath.Substring(0, in1 + 4);
-                    arguments = tpath.Substring(in1 + 4);
+                    newPath = tpath.Substring(0, exeIndex + 4);
+                    arguments = tpath.Substring(exeIndex + 4);
                     arguments = arguments.Trim(new char[] { '"' });
                     arguments = arguments.Trim(new char[] { ' ' });
                     if (newPath.EndsWith("rundll32.exe", StringComparison.InvariantCultureIgnoreCase))
                     {
                         string argumentPath = arguments.Trim(new char[] { '"' });
                         argumentPath = argumentPath.Trim(new char[] { ' ' });
-                        int in2 = argumentPath.IndexOf(".dll", StringComparison.InvariantCultureIgnoreCase);
-                        if (in2 > -1 && in2 + 4 != argumentPath.Length)
+                        int dllIndex = argumentPath.IndexOf(".dll", StringComparison.InvariantCultureIgnoreCase);
+                        if (dllIndex > -1 && dllIndex + 4 != argumentPath.Length)
                         {
-                            newPath = argumentPath.Substring(0, in2 + 4);
-                            arguments = argumentPath.Substring(in2 + 4);
+                            newPath = argumentPath.Substring(0, dllIndex + 4);
+                            arguments = argumentPath.Substring(dllIndex + 4);
                             arguments = arguments.Trim(new char[] { '"' });
                             arguments = arguments.Trim(new char[] { ' ' });
                         }

@@ -97,15 +97,15 @@ namespace WinOpta.Classes
                     attrs.XmlArrayItems.Add(itemAttr);
                 }
 
-                XmlAttributeOverrides ovrrides = new XmlAttributeOverrides();
+                XmlAttributeOverrides overrides = new XmlAttributeOverrides();
                 foreach (KeyValuePair<Type, string> typeValue in m_LinkedWinOptaCategoryItemCollectionTypeContainers)
                 {
                     if (typeValue.Value != null)
-                        ovrrides.Add(typeValue.Key, typeValue.Value, attrs);
+                        overrides.Add(typeValue.Key, typeValue.Value, attrs);
                     else
-                        ovrrides.Add(typeValue.Key, attrs);
+                        overrides.Add(typeValue.Key, attrs);
                 }
-                cached = new XmlSerializer(type, ovrrides);
+                cached = new XmlSerializer(type, overrides);
                 lock (m_SerializerCache) m_SerializerCache[type] = cached;
                 return cached;
             }

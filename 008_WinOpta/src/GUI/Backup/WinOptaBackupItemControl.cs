@@ -115,8 +115,8 @@ namespace WinOpta.GUI.Backup
          }
 
          string format = "{0} {1}";
-         string backuptString = WinOptaTray.Language.GetEntry("WinOpta.Backup.ItemControl.Backup");
-         string name = string.Format(format, backuptString, m_Item.DateTime.ToString("G"));
+         string backupText = WinOptaTray.Language.GetEntry("WinOpta.Backup.ItemControl.Backup");
+         string name = string.Format(format, backupText, m_Item.DateTime.ToString("G"));
          this.lblName.Text = name;
          this.toolTip1.ToolTipTitle = name;
          this.llRestore.Enabled = true;

@@ -64,7 +64,7 @@ namespace JetDriveMini.DefragCore.DllHandling
 		/// RefreshStatistics polls every 15 seconds while a run is active.
 		/// </summary>
 		private static readonly Timer TimerStatistics = new Timer(15000);
-		private static Dictionary<int, ProgressClass> _progessInZones = new Dictionary<int, ProgressClass>();
+		private static Dictionary<int, ProgressClass> _progressInZones = new Dictionary<int, ProgressClass>();
 		private static bool dontStartDefrag = false;
 		private static DefragStatisticsCreated _callback;
 		private static bool _initExceuted;
@@ -112,7 +112,7 @@ namespace JetDriveMini.DefragCore.DllHandling
 			// long.MaxValue so that any real value is smaller.
 			_callback = statisticsCreatedCallback;
 			_readingStatistics = false;
-			_progessInZones = new Dictionary<int, ProgressClass>();
+			_progressInZones = new Dictionary<int, ProgressClass>();
 			_statistics = new DefragStatistics
 			{
 				DefragStrategy = defragStrategy,
@@ -367,13 +367,13 @@ namespace JetDriveMini.DefragCore.DllHandling
 			// and is not used to divide.
 			float overAllProgress = 0;
 			float weightChecker = 0;
-			foreach (var keyValuePair in _progessInZones)
+			foreach (var keyValuePair in _progressInZones)
 			{
 				var progress = keyValuePair.Value;
 				weightChecker += progress.WeightOfSection;
 			}
 			if (weightChecker <= 0) return 0;
-			foreach (var keyValuePair in _progessInZones)
+			foreach (var keyValuePair in _progressInZones)
 			{
 				var progress = keyValuePair.Value;
 				overAllProgress += progress.ProgressInSection*progress.WeightOfSection;
@@ -390,20 +390,20 @@ namespace JetDriveMini.DefragCore.DllHandling
 			if (_statistics.FilesCountTotal <= 0) return;
 			var sectionId = _statistics.CurrentZoneNumber;
 			ProgressClass section;
-			if (_progessInZones.ContainsKey(sectionId))
+			if (_progressInZones.ContainsKey(sectionId))
 			{
-				section = _progessInZones[sectionId];
+				section = _progressInZones[sectionId];
 			}
 			else
 			{
 				section = new ProgressClass(sectionId);
-				_progessInZones.Add(sectionId, section);
+				_progressInZones.Add(sectionId, section);
 			}
 			section.ProgressInSection = _statistics.ProgressInCurrentZone;
 			// A zone's file count only grows; the largest value seen is kept.
 			if (section.FilesInZone < _statistics.FilesInCurrentZone)
 				section.FilesInZone = _statistics.FilesInCurrentZone;
-			foreach (var keyValuePair in _progessInZones)
+			foreach (var keyValuePair in _progressInZones)
 			{
 				var prop = keyValuePair.Value;
 				// Float division because FilesInZone is float. For example, 1500 / 6000 = 0.25.

@@ -78,13 +78,13 @@ namespace WinOpta.Classes.Base
             {
                 // Unlike the other setters there is no same value check, so every set raises both
                 // events.
-                bool ig = Ignored;
+                bool wasIgnored = Ignored;
 
                 WinOptaCategoryItem oldItem = SerializedClone();
 
                 if (oldItem != null)
                 {
-                    oldItem.ignored = ig;
+                    oldItem.ignored = wasIgnored;
                 }
 
                 ignored = value;

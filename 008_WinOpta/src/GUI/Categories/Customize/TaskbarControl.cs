@@ -122,8 +122,8 @@ namespace WinOpta.GUI.Categories.Customize
                 int index = radioGroup_groupTaskbar.SelectedIndex;
                 // The new value is the chosen radio item's own value. The old one is read from the
                 // item, not from the previous selection.
-                object  neu =  radioGroup_groupTaskbar.Properties.Items[index].Value;
-                OnChange(taskbarGlomLevel,taskbarGlomLevel.getValue(),neu,true);
+                object  newValue =  radioGroup_groupTaskbar.Properties.Items[index].Value;
+                OnChange(taskbarGlomLevel,taskbarGlomLevel.getValue(),newValue,true);
             }
         }
     }

@@ -191,7 +191,7 @@ namespace WinOpta.GUI.Categories.Defragment {
             if (!stopClicked) {
                 AbSettingsKeeper.SettingsKeeper m_settingsKeeper = new AbSettingsKeeper.SettingsKeeper (AbSettingsKeeper.Managers.ManagerType.Registry, "JetDrive");
                 if (drives != null) {
-                    foreach (VolumeInfoForIdentification rr in drives) {
+                    foreach (VolumeInfoForIdentification drive in drives) {
                         string d = driveletter.ToString ();
                         if (d.EndsWith(":") == false) {
                             d = d + ":";
@@ -199,8 +199,8 @@ namespace WinOpta.GUI.Categories.Defragment {
                         // The row's letter is lowercased and compared with the letter plus a
                         // colon. Start stores the letter in lowercase, so a row "C:" matches 'c'
                         // as "c:"; a row without a drive letter, such as "/", matches its name.
-                        if (rr.driveLetter.ToLower().Equals(d) || rr.driveLetter.Equals(driveletter.ToString())) {
-                            DefragCoreInterface.SaveDefragmentationTime (rr, DefragCoreInterface.DefaultDefragAlgorithm, m_settingsKeeper);
+                        if (drive.driveLetter.ToLower().Equals(d) || drive.driveLetter.Equals(driveletter.ToString())) {
+                            DefragCoreInterface.SaveDefragmentationTime (drive, DefragCoreInterface.DefaultDefragAlgorithm, m_settingsKeeper);
                         }
                     }
                 }

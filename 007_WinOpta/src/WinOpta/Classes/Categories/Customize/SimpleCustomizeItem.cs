@@ -82,15 +82,15 @@ namespace WinOpta.Classes.Categories.Customize
             {
                 if (items != null)
                 {
-                    bool test = true;
+                    bool allActivated = true;
                     foreach (RegKeyItemCustomize reg in items)
                     {
                         if (!reg.Activated())
                         {
-                            test = false;
+                            allActivated = false;
                         }
                     }
-                    return test;
+                    return allActivated;
                 }
                 return false;
             }

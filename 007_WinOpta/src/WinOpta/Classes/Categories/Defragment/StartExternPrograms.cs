@@ -18,16 +18,16 @@ namespace WinOpta.Classes.Categories.Defragment
         public static bool IsJetDriveInstalled()
         {
             bool jetDriveExists = false;
-            RegistryKey temp1 = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL + "\\JetDrive_is1");
-            RegistryKey temp2 = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL2 + "\\JetDrive_is1");
-            if (temp1 != null)
+            RegistryKey nativeUninstallKey = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL + "\\JetDrive_is1");
+            RegistryKey wow64UninstallKey = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL2 + "\\JetDrive_is1");
+            if (nativeUninstallKey != null)
             {
-                temp1.Close();
+                nativeUninstallKey.Close();
                 jetDriveExists = true;
             }
-            else if(temp2 != null) 
+            else if(wow64UninstallKey != null) 
             {
-                temp2.Close();
+                wow64UninstallKey.Close();
                 jetDriveExists = true;
             }
             return jetDriveExists;
@@ -40,18 +40,18 @@ namespace WinOpta.Classes.Categories.Defragment
         {
             if (IsJetDriveInstalled())
             {
-                RegistryKey temp1 = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL + "\\JetDrive_is1");
-                RegistryKey temp2 = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL2 + "\\JetDrive_is1");
+                RegistryKey nativeUninstallKey = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL + "\\JetDrive_is1");
+                RegistryKey wow64UninstallKey = Registry.LocalMachine.OpenSubKey(REG_UNINSTALL2 + "\\JetDrive_is1");
                 string jetDriveDir = null;
-                if (temp1 != null)
+                if (nativeUninstallKey != null)
                 {
-                    jetDriveDir = (string)temp1.GetValue("InstallLocation");
-                    temp1.Close();
+                    jetDriveDir = (string)nativeUninstallKey.GetValue("InstallLocation");
+                    nativeUninstallKey.Close();
                 }
-                else if (temp2 != null)
+                else if (wow64UninstallKey != null)
                 {
-                    jetDriveDir = (string)temp2.GetValue("InstallLocation");
-                    temp2.Close();
+                    jetDriveDir = (string)wow64UninstallKey.GetValue("InstallLocation");
+                    wow64UninstallKey.Close();
                 }
                 if (jetDriveDir == null)
                     return;

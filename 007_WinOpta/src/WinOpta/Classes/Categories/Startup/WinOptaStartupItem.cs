@@ -756,14 +756,14 @@ namespace WinOpta.Classes.Categories.Startup
         {
             try
             {
-                Shortcut myScut = new Shortcut();
-                myScut.Load(lnkFile);
+                Shortcut shortcut = new Shortcut();
+                shortcut.Load(lnkFile);
                 return new WinOptaStartupItem()
                 {
                     Type = type,
                     Autostart = autostart,
                     Name = Path.GetFileNameWithoutExtension(lnkFile),
-                    CmdLine = string.Format("\"{0}\" {1}", myScut.Path, myScut.Arguments),
+                    CmdLine = string.Format("\"{0}\" {1}", shortcut.Path, shortcut.Arguments),
                     RegistryKey = registryKey,
                     LnkContents = File.ReadAllBytes(lnkFile)
                 };
