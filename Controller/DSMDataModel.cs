@@ -261,11 +261,11 @@ namespace Controller
             {
                 try
                 {
-                    XmlSerializer X = new XmlSerializer(typeof(ErrorContainer));
+                    XmlSerializer serializer = new XmlSerializer(typeof(ErrorContainer));
                     TextWriter writer = new StreamWriter(path);
                     try
                     {
-                        X.Serialize(writer, this);
+                        serializer.Serialize(writer, this);
                     }
                     finally
                     {
@@ -287,17 +287,17 @@ namespace Controller
             if(File.Exists(path)) {
                 try
                 {
-                    XmlSerializer d = new XmlSerializer(typeof(ErrorContainer));               
+                    XmlSerializer serializer = new XmlSerializer(typeof(ErrorContainer));               
                     // The file is opened read-only and shared for reading only, so a concurrent
                     // write to the same path fails during the read.
                     FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open,  System.IO.FileAccess.Read, System.IO.FileShare.Read);                  
                     try
                     {
-                        ErrorContainer ds = (ErrorContainer)d.Deserialize(fs);
+                        ErrorContainer container = (ErrorContainer)serializer.Deserialize(fs);
                         // The list is replaced only when a container came back. A missing or
                         // unreadable file leaves the current list as it is.
-                        if(ds != null) {
-                            _errors = ds.Errors;
+                        if(container != null) {
+                            _errors = container.Errors;
                         }                                                 
                     }
                     finally

@@ -364,7 +364,7 @@ namespace WinOpta.Classes.Base
         /// </summary>
         public virtual Boolean ApplyRecommendations()
         {
-            List<WinOptaCategoryItem> m_BackupItems = new List<WinOptaCategoryItem>();
+            List<WinOptaCategoryItem> backupItems = new List<WinOptaCategoryItem>();
         
             try
             {
@@ -379,7 +379,7 @@ namespace WinOpta.Classes.Base
 
                         // Items that made no change return null and are left out of the backup.
                         if (backupItem != null)
-                            m_BackupItems.Add(backupItem);
+                            backupItems.Add(backupItem);
 
                         // Once false, the result stays false; the loop still runs on so all
                         // remaining items are applied.
@@ -402,22 +402,22 @@ namespace WinOpta.Classes.Base
                 // Raised from finally so changes made before an exception or abort are still
                 // backed up, even when the list is empty.
                 if (BackupItem != null)
-                    BackupItem(this, new WinOptaBackupEventArgs(m_BackupItems));
+                    BackupItem(this, new WinOptaBackupEventArgs(backupItems));
 
-                m_BackupItems = null;
+                backupItems = null;
                 WinOptaLogic.OptimizeMemory();
             }
 
             return m_OperationSucceeded;
         }
 
-        protected void backupRecommendedChanges(List<WinOptaCategoryItem> m_BackupItems)
+        protected void backupRecommendedChanges(List<WinOptaCategoryItem> backupItems)
         {
 
             if (BackupItem != null)
-                BackupItem(this, new WinOptaBackupEventArgs(m_BackupItems));
+                BackupItem(this, new WinOptaBackupEventArgs(backupItems));
 
-            m_BackupItems = null;
+            backupItems = null;
             WinOptaLogic.OptimizeMemory();
         }
 
