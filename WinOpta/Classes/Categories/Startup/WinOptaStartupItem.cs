@@ -931,10 +931,6 @@ namespace WinOpta.Classes.Categories.Startup
                 {
                     throw;
                 }
-                catch (Exception)
-                {
-                    throw;
-                }
             }
             else
             {

@@ -147,8 +147,8 @@ namespace WinOpta.GUI.Categories.Services
 
 
         /// <summary>
-        /// Only the ItemsState values Normal and UpdatingRating enable the perform button and the filter; every other
-        /// state disables them. It also hides the loading indicator.
+        /// Only the ItemsState values Normal and UpdatingRating enable the perform button and the
+        /// filter; every other state disables them. It also hides the loading indicator.
         /// </summary>
         private void UpdateButtonsAccordingToItemsState()
         {
