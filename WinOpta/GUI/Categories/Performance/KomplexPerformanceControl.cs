@@ -53,16 +53,15 @@ namespace WinOpta.GUI.Categories.Performance
 
         ~KomplexPerformanceControl()
         {
-            if (this.reference != null)
-            {
-                this.reference.ItemChanged -= new Classes.Base.WinOptaCategoryItemChangedEventHandler(reference_ItemChanged);
-            }
-            WinOptaTray.languageChanged -= new LanguageChanged(setLanguage);
+            KomplexPerformanceControl_Disposed(this, EventArgs.Empty);
         }
 
         private void KomplexPerformanceControl_Disposed(object sender, EventArgs e)
         {
-            this.reference.ItemChanged -= new Classes.Base.WinOptaCategoryItemChangedEventHandler(reference_ItemChanged);
+            if (this.reference != null)
+            {
+                this.reference.ItemChanged -= new Classes.Base.WinOptaCategoryItemChangedEventHandler(reference_ItemChanged);
+            }
             WinOptaTray.languageChanged -= new LanguageChanged(setLanguage);
         }
 

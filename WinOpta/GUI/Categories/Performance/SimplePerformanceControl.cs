@@ -40,7 +40,7 @@ namespace WinOpta.GUI.Categories.Performance
                 reference.ItemChanged += new WinOptaCategoryItemChangedEventHandler(update);
           
                 WinOptaTray.languageChanged += new LanguageChanged(setLanguage);
-                this.Disposed += delegate { reference.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(update); WinOptaTray.languageChanged -= new LanguageChanged(setLanguage); };
+                this.Disposed += new EventHandler(SimplePerformanceControl_Disposed);
                 // Any failure during the first text fill is swallowed, so the card keeps its
                 // designer texts.
                 try
@@ -56,11 +56,16 @@ namespace WinOpta.GUI.Categories.Performance
             }
         }
 
+        ~SimplePerformanceControl()
+        {
+            SimplePerformanceControl_Disposed(this, EventArgs.Empty);
+        }
+
         /// <summary>
         /// A new delegate with the same target and method compares equal, so these lines remove the
         /// handlers added in the constructor.
         /// </summary>
-        ~SimplePerformanceControl()
+        private void SimplePerformanceControl_Disposed(object sender, EventArgs e)
         {
             if (reference != null)
                 reference.ItemChanged -= new WinOptaCategoryItemChangedEventHandler(update);
