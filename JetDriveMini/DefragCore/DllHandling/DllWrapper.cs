@@ -169,6 +169,9 @@ namespace JetDriveMini.DefragCore.DllHandling
 				catch
 				{
 				}
+				// The freed context is not handed to the engine again; later stop, pause and
+				// message calls get no context, as before the first run.
+				_ptr = IntPtr.Zero;
 				TryToCleanupLogfiles();
 				// Clears a pending Stop request so the next run is not skipped.
 				dontStartDefrag = false;
