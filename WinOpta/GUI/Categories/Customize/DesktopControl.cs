@@ -162,9 +162,9 @@ namespace WinOpta.GUI.Categories.Customize
             if (!initial && shortcutTo != null)
             {
                 if (checkEdit_ShortcutTo.Checked)
-                    OnChange(shortcutTo, shortcutTo.getValue(), null, false);
+                    OnChange(shortcutTo, shortcutTo.getValue(), new byte[] { 0, 0, 0, 0 }, false);
                 else
-                    OnChange(shortcutTo, shortcutTo.getValue(), null, false);
+                    OnChange(shortcutTo, shortcutTo.getValue(), new byte[] { 30, 0, 0, 0 }, false);
             }
         }
 
