@@ -54,6 +54,21 @@ namespace WinOpta.Tests
 		}
 
 		[Fact]
+		public void ApplyingAllRecommendationsAppliesTheProblemAreaToo()
+		{
+			WinOptaPerformance performance = UpdatedPerformance();
+			string name = "p" + System.Guid.NewGuid().ToString("N");
+			var item = new SimplePerformanceItem { Name = name };
+			item.addRegKeyItem(new RegKeyItem(Registry.CurrentUser, Advanced, name, RegistryValueKind.DWord, WinOpta.Classes.Categories.Performance.Operation.create, "/", 1, 1));
+			performance.Items.clear();
+			performance.Items.addProblemItem(item);
+
+			performance.ApplyRecommendations();
+
+			Assert.Equal(1, Registry.CurrentUser.OpenSubKey(Advanced).GetValue(name));
+		}
+
+		[Fact]
 		public void AnAreaAfterOneWithoutItemsIsStillCounted()
 		{
 			Registry.CurrentUser.CreateSubKey(Advanced).SetValue("NoNetCrawling", 0);

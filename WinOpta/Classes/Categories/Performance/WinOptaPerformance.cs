@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Win32;
 using System.Threading;
 
@@ -743,8 +744,8 @@ namespace WinOpta.Classes.Categories.Performance
                     }
                 }
 
-                // -------------- Visual
-                foreach (PerformanceItem item in this.Items.VisualItems ?? new List<PerformanceItem>())
+                // -------------- Visual, then Problems
+                foreach (PerformanceItem item in (this.Items.VisualItems ?? new List<PerformanceItem>()).Concat(this.Items.ProblemItems ?? new List<PerformanceItem>()))
                 {
                     if (item is ServicePerformanceItem)
                     {
