@@ -36,11 +36,14 @@ namespace WinOpta.Tests
 			return Registry.CurrentUser.OpenSubKey(Advanced).GetValue("NoNetCrawling");
 		}
 
-		[Fact]
-		public void RecommendationIsWrittenAndItsBackupRestoresTheOldValue()
+		[Theory, InlineData(0), InlineData(null)]
+		public void RecommendationIsWrittenAndItsBackupRestoresTheOldValue(object old)
 		{
 			WinOptaPerformance performance = UpdatedPerformance();
-			Registry.CurrentUser.OpenSubKey(Advanced, true).SetValue("NoNetCrawling", 0);
+			if (old == null)
+				Registry.CurrentUser.OpenSubKey(Advanced, true).DeleteValue("NoNetCrawling", false);
+			else
+				Registry.CurrentUser.OpenSubKey(Advanced, true).SetValue("NoNetCrawling", old);
 			List<WinOptaCategoryItem> backups = null;
 			performance.BackupItem += (s, e) => { backups = e.items; return true; };
 			performance.SetRecommendation(NetworkSearchingRecommendation());
@@ -50,7 +53,7 @@ namespace WinOpta.Tests
 			Assert.Equal(1, NoNetCrawling());
 			var backup = Assert.IsType<WinOptaPerformanceBackupItem>(Assert.Single(backups));
 			performance.Apply(backup);
-			Assert.Equal(0, NoNetCrawling());
+			Assert.Equal(old, NoNetCrawling());
 		}
 
 		[Fact]

@@ -324,8 +324,8 @@ namespace WinOpta.Classes.Categories.Performance
 
         /// <summary>
         /// Returns null when the read or the conversion fails, and the backup then records null as
-        /// the old value. Convert.ToInt32 turns a missing value into 0, so a missing DWORD is
-        /// stored as 0.
+        /// the old value. Convert.ToInt32 turns a missing value into 0, so a missing DWORD reads
+        /// as 0; the backup records it as "/".
         /// </summary>
         public object GetValue()
         {
@@ -355,8 +355,11 @@ namespace WinOpta.Classes.Categories.Performance
             item.Valuename = valueName;
             item.Type = getType(this.type);
             // This is read before any write, so it captures the value the item had before the
-            // change. Callers must build the backup first.
+            // change. Callers must build the backup first. A missing value is recorded as "/", so
+            // that a restore deletes it again.
             item.OldValue = this.GetValue();
+            if (item.OldValue != null && RegistryEdit.getActualValue(key, this.path, this.valueName) == null)
+                item.OldValue = "/";
             return item;
         }
 

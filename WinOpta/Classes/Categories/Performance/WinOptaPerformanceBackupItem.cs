@@ -81,7 +81,7 @@ namespace WinOpta.Classes.Categories.Performance
                     RegKeyItem item = new RegKeyItem(key.RegKey, key.Path, key.Valuename, key.RegType, Operation.create, key.OldValue, null, key.OldValue);
                     // Read before Optimize() writes, so the undo key holds the value being
                     // overwritten.
-                    newUndoKey.OldValue = item.GetValue();
+                    newUndoKey.OldValue = item.GetBackupItem().OldValue;
                     res = item.Optimize();
                 }
                 if (!res)
