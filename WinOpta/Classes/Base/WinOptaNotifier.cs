@@ -159,7 +159,18 @@ namespace WinOpta.Classes.Base
                     {
                         if (categoryItem.BackupItemType == itemType)
                         {
-                            WinOptaCategoryItem wo = categoryItem.Apply(winOptaCategoryItem);
+                            WinOptaCategoryItem wo;
+                            try
+                            {
+                                wo = categoryItem.Apply(winOptaCategoryItem);
+                            }
+                            catch (Exception)
+                            {
+                                // An item that throws fails the operation; the other items are
+                                // still applied.
+                                allSucceeded = false;
+                                continue;
+                            }
                             if (wo != null)
                                 backupItems.Add(wo);
                             // Any failing category Apply makes the whole operation fail.
